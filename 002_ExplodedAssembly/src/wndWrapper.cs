@@ -1,0 +1,34 @@
+using System;
+using System.Windows.Forms;
+
+namespace ExplodedAssembly
+{
+	/// <summary>
+	/// Summary description for wndWarpper.
+	/// </summary>
+	public class wndWrapper : IWin32Window
+	{
+        /// <summary>
+        /// Exposes a raw window handle as an IWin32Window, for example as a dialog owner. The
+        /// handle is neither validated nor owned.
+        /// </summary>
+        IntPtr _hwnd;
+
+		public wndWrapper(IntPtr handle)
+		{
+            _hwnd = handle;
+		}
+
+        #region IWin32Window Members
+
+        public IntPtr Handle
+        {
+            get
+            {
+                return _hwnd;
+            }
+        }
+
+        #endregion
+    }
+}

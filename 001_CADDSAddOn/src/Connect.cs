@@ -85,6 +85,11 @@ namespace CADDSAddOn
 			button = (Pellenix.SpinFirePro.ISFCommandBarButton)popup.CommandBar.Controls.
 				Add(1, button1ID, "CADDS Open...", 2);
 		}
+
+		private void HookEvents()
+		{
+			spinfireProApp.CommandBarExecute += spinFireProApp_CommandBarExecute;
+		}
 		
 		/// <summary>
 		/// The build is read on every command bar click, including clicks that are not this
@@ -110,9 +115,8 @@ namespace CADDSAddOn
 				{
 					string fileName = dlg.FileName;
 					string shortFileName = Path.GetFileName(fileName);
-					// Builds below 1213 take the renamed temporary copy and builds above 1213 take
-					// the importer extension registration; for build 1213 neither branch runs, so
-					// nothing opens.
+					// Builds below 1213 take the renamed temporary copy and builds from 1213 on take
+					// the importer extension registration.
 					if (val < 1213)
 					{
 						// Copy to temp folder and add _pd extension 
@@ -124,7 +128,7 @@ namespace CADDSAddOn
 							File.Copy(fileName, szFileName, true);
 						spinfireProApp.Open(szFileName, "CADDS");
 					}
-					if (val > 1213)
+					if (val >= 1213)
 					{
 						Pellenix.IM2.IIM2 importmanager2;
 						importmanager2 = new Pellenix.IM2.ImportManager2Class();

@@ -14,7 +14,7 @@ namespace Pellenix.SpinFirePro
 
     public enum sfDocumentType { sfUnknownDocumentType = 0, sfXViewDocumentType = 1 }
 
-    public interface ISFApplication
+    public partial interface ISFApplication
     {
         int GetUniqueCommandBarID();
         SFCommandBars CommandBars { get; }
@@ -23,7 +23,7 @@ namespace Pellenix.SpinFirePro
         SFDocument ActiveDocument { get; }
     }
 
-    public interface Application : ISFApplication
+    public partial interface Application : ISFApplication
     {
         event CommandBarExecuteEventHandler CommandBarExecute;
         event CommandBarBeforeExecuteEventHandler CommandBarBeforeExecute;

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Pellenix.SpinFire.BillOfMaterial.Components;
 using Pellenix.SpinFire.BillOfMaterial.source;
+using Pellenix.SF.Utils.Extensions;
 
 namespace Pellenix.SpinFire.BillOfMaterial
 {

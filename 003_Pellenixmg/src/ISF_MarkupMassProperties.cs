@@ -56,19 +56,19 @@ namespace Pellenix.mg
         /// DispIds 0x1cd to 0x1d0 repeat numbers used for different GDT members. Dispatch IDs are
         /// per interface, so they do not clash.
         /// </summary>
-        [DispId(0x1cc), MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.F8)]
+        [DispId(0x1cc), MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.R8)]
         double ComputeVolume();
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1cd)][return: MarshalAs(UnmanagedType.F8)]
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1cd)][return: MarshalAs(UnmanagedType.R8)]
         double ComputeSurfaceArea();
         /// <summary>
-        /// Without an F8 return attribute a double still marshals as a double, so this matches its
+        /// Without an R8 return attribute a double still marshals as a double, so this matches its
         /// Y and Z siblings.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1ce)]
         double ComputeCenterofMassX();
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1cf)][return: MarshalAs(UnmanagedType.F8)]
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1cf)][return: MarshalAs(UnmanagedType.R8)]
         double ComputeCenterofMassY();
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1d0)][return: MarshalAs(UnmanagedType.F8)]
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1d0)][return: MarshalAs(UnmanagedType.R8)]
         double ComputeCenterofMassZ();
         [DispId(0x1d6), MethodImpl(MethodImplOptions.InternalCall)]
         void SetXLine([In, MarshalAs(UnmanagedType.BStr)] string text);

@@ -39,7 +39,6 @@ internal sealed class _IMarkupGraphEvents_EventProvider : _IMarkupGraphEvents_Ev
   
   public void Dispose()
   {
-    Finalize();
     System.GC.SuppressFinalize(this);
   }   
 }

@@ -148,6 +148,10 @@ namespace Pellenix.mg {
         [System.Runtime.InteropServices.DispIdAttribute(473)]
         public virtual extern bool CenterLineMeasurementPossible();
         
+        public virtual extern string DistanceType { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] [param: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] set; }
+        
+        public virtual extern bool StayFront { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] set; }
+        
         /// <summary>
         /// Both nodes cross as IXMLDOMNode interface pointers, not as text. System.Xml.XmlNode does
         /// not implement that interface and cannot be passed here; use loadXML for plain XML

@@ -52,6 +52,7 @@ namespace ViewerHost
             ModelTree.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) ChooseNode(ModelTree.SelectedNode); };
             BuildCommandBars();
             ShowScene();
+            AddMarkupView();
         }
 
         public void LoadAddIns(string folder)

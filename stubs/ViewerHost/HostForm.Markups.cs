@@ -37,12 +37,14 @@ namespace ViewerHost
             return string.Format(CultureInfo.InvariantCulture, "({0:0.####}, {1:0.####}, {2:0.####})", p[0], p[1], p[2]);
         }
 
-        /// <summary>Each part and surface of the tree on its colour (the view's colour of the node).</summary>
+        /// <summary>Each part and surface of the tree on its colour in the view.</summary>
         static void ShowColours(TreeNodeCollection nodes)
         {
             foreach (TreeNode t in nodes)
             {
                 sf_node node = (sf_node)t.Tag;
+                if (node.NodeType == SF_NodeType.typeSurface)
+                    node = node.PartView;   // the surface as the view hands it out by its permanent id
                 Color c = node.NodeType == SF_NodeType.typeAssembly ? Color.Empty
                     : Color.FromArgb((int)(255 * node.ExtColorRed), (int)(255 * node.ExtColorGreen), (int)(255 * node.ExtColorBlue));
                 if (t.BackColor != c)

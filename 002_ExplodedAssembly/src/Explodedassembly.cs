@@ -1,8 +1,11 @@
 using System;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SpinFireProAutomationLib;
 using Extensibility;
+using Pellenix.XView3D;
+using ThreeStateTreeNode = Pellenix.SpinFire.BillOfMaterial.Components.ThreeStateTreeNode;
 
 namespace ExplodedAssembly
 {
@@ -16,6 +19,19 @@ namespace ExplodedAssembly
     /// </summary>
     public enum ListImagesId {sfAssembly, sfPartinstace, sfSurface, sfPolyline, sfPointset,sfError};
     public enum SelectPartType {typeAllParts,typeSelectParts};
+
+    /// <summary>
+    /// The dialog's choices, kept by the add-in between openings. Each option keeps its own value.
+    /// </summary>
+    public class ExplodedSettings
+    {
+        public ExplodedType typeExploded = ExplodedType.typeLinear;
+        public ExplodedOptions optionsExploded = ExplodedOptions.optionDistanceMultiplayer;
+        public decimal multiplierDistance = 1;
+        public decimal multiplierEqualSpace = 1;
+        public decimal fixedDistance = 10;
+        public SelectPartType typeSelParts = SelectPartType.typeAllParts;
+    };
     /// <summary>
     /// Numeric values are fixed and jump from 4 to 10 between metric and imperial units, so casts
     /// from stored or external integers must use these exact numbers.
@@ -131,4 +147,186 @@ namespace ExplodedAssembly
 			return returnValue;
 		}
 	};	
+
+    /// <summary>
+    /// Static hub that tells the subscribers that the dialog has closed.
+    /// </summary>
+    public static class CloseFormEvent
+    {
+        private static EngineCloseFormEventHandler m;
+
+        public static void Advise(ICloseFormEvent itfImpl)
+        {
+            m += new EngineCloseFormEventHandler(itfImpl.CloseFormProgress);
+        }
+
+        public static void Unadvise(ICloseFormEvent itfImpl)
+        {
+            m -= new EngineCloseFormEventHandler(itfImpl.CloseFormProgress);
+        }
+
+        public static void GenerateEvent()
+        {
+            // Unlike LogEvents, nothing happens when nothing is subscribed.
+            if (m != null)
+            {
+                m();
+            }
+        }
+    };
+
+    /// <summary>The object for implementing an Add-In.</summary>
+    /// <seealso class='IDTExtensibility2' />
+    [GuidAttribute("6D0C5CA5-8853-470D-B3B8-9B148EE807BF"), ProgId("ExplodedAssembly.Connect")]
+    public class Connect : IDTExtensibility2, ICloseFormEvent
+    {
+        private Pellenix.SpinFirePro.Application spinfireProApp;
+        private Int64 buttonID;
+        /// <summary>
+        /// Kept between openings of the dialog, which writes the user's choices back into it.
+        /// </summary>
+        private ExplodedSettings explodedSettings = new ExplodedSettings();
+        private FormExplodedAssembly formExplodedAssembly;
+
+        public Connect()
+        { }
+
+        public void OnConnection(object application, ext_ConnectMode connectMode, object addInInst, ref Array custom)
+        {
+            spinfireProApp = application as Pellenix.SpinFirePro.Application;
+        }
+
+        public void OnDisconnection(ext_DisconnectMode disconnectMode, ref Array custom)
+        {
+            spinfireProApp = null;
+        }
+
+        public void OnAddInsUpdate(ref Array custom)
+        {
+        }
+
+        public void OnStartupComplete(ref Array custom)
+        {
+            // Gets a unique command bar identifier for our button and adds the button to the
+            // "Standard" toolbar (ID 1), which all SpinFirePro applications include.
+            buttonID = spinfireProApp.GetUniqueCommandBarID();
+            Pellenix.SpinFirePro.SFCommandBar toolbar = (Pellenix.SpinFirePro.SFCommandBar)spinfireProApp.CommandBars[1];
+            toolbar.Controls.Add(1, buttonID, "Exploded Assembly...", 2);
+            spinfireProApp.CommandBarExecute += spinfireProApp_CommandBarExecute;
+            CloseFormEvent.Advise(this);
+        }
+
+        public void OnBeginShutdown(ref Array custom)
+        {
+            CloseFormEvent.Unadvise(this);
+            spinfireProApp.CommandBarExecute -= spinfireProApp_CommandBarExecute;
+        }
+
+        public void CloseFormProgress()
+        {
+            formExplodedAssembly = null;
+        }
+
+        /// <summary>
+        /// Opens the dialog on the active document's view, or brings the open one to the front.
+        /// </summary>
+        private void spinfireProApp_CommandBarExecute(int ctrlID)
+        {
+            if (ctrlID != buttonID)
+            {
+                return;
+            }
+            if (formExplodedAssembly != null)
+            {
+                formExplodedAssembly.Activate();
+                return;
+            }
+
+            XView xview;
+            WorkspaceState state = CheckWorkspaceState(out xview);
+            if (state != WorkspaceState.canBeExist)
+            {
+                MsgBoxCentered msgBox = new MsgBoxCentered();
+                msgBox.Show("Exploded Assembly needs an active 3D model view (" + state + ").", "Exploded Assembly Plug-in", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+
+            formExplodedAssembly = new FormExplodedAssembly(xview, explodedSettings);
+            FillAssemblyTree(formExplodedAssembly, xview);
+            formExplodedAssembly.TopMost = true;
+            formExplodedAssembly.Show(new wndWrapper((IntPtr)spinfireProApp.hWnd));
+        }
+
+        /// <summary>
+        /// The checks in the order WorkspaceState names them: active document, its type, its view.
+        /// </summary>
+        private WorkspaceState CheckWorkspaceState(out XView xview)
+        {
+            xview = null;
+            Pellenix.SpinFirePro.SFDocument document = spinfireProApp.ActiveDocument;
+            if (document == null)
+            {
+                return WorkspaceState.ActiveDocumentIsNull;
+            }
+            if (document.DocumentType != Pellenix.SpinFirePro.sfDocumentType.sfXViewDocumentType)
+            {
+                return WorkspaceState.ActiveDocumentTypeIsNot_sfXViewDocumentType;
+            }
+            xview = document.XView;
+            if (xview == null)
+            {
+                return WorkspaceState.xViewIsNull;
+            }
+            return WorkspaceState.canBeExist;
+        }
+
+        /// <summary>
+        /// One tree node per scene node, surfaces as children of their part. multiSelectIndex
+        /// numbers the nodes in pre-order for Shift ranges; the surface nodes start collapsed.
+        /// </summary>
+        private void FillAssemblyTree(FormExplodedAssembly form, XView xview)
+        {
+            UInt64 multiSelectIndex = 0;
+            int partCount = 0;
+            form.AssemblyTreeView.BeginUpdate();
+            form.AssemblyTreeView.Nodes.Add(CreateTreeNode(xview.SceneGetRootNode(), ref multiSelectIndex, ref partCount));
+            form.AssemblyTreeView.Nodes[0].Expand();
+            form.AssemblyTreeView.EndUpdate();
+            form.partInstCount = partCount;
+            form.CollapseExpandSurfaceNodes(null, false);
+        }
+
+        private ThreeStateTreeNode CreateTreeNode(ISF_Node node, ref UInt64 multiSelectIndex, ref int partCount)
+        {
+            ThreeStateTreeNode treeNode = new ThreeStateTreeNode(node.Name);
+            treeNode.Tag = new ItemInfo(node, multiSelectIndex++);
+            ListImagesId imageId = ListImagesId.sfError;
+            switch (node.NodeType)
+            {
+                case SF_NodeType.typeAssembly:
+                    imageId = ListImagesId.sfAssembly;
+                    break;
+                case SF_NodeType.typePart:
+                    imageId = ListImagesId.sfPartinstace;
+                    ++partCount;
+                    break;
+                case SF_NodeType.typeSurface:
+                    imageId = ListImagesId.sfSurface;
+                    break;
+            }
+            treeNode.ImageIndex = (int)imageId;
+            treeNode.SelectedImageIndex = (int)imageId;
+
+            // The viewer's child collection is indexed from 1.
+            for (int i = 1; i <= node.ChildrenCount; i++)
+            {
+                ISF_Node child = node.get_ChildItem(i) as ISF_Node;
+                if (child != null)
+                {
+                    treeNode.Nodes.Add(CreateTreeNode(child, ref multiSelectIndex, ref partCount));
+                }
+            }
+            return treeNode;
+        }
+    };
 }

@@ -430,6 +430,7 @@ namespace ExplodedAssembly
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.assemblyTreeView.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.assemblyTreeView.ContextMenuStrip = this.contextMenuStrip;
             this.assemblyTreeView.HideSelection = false;
             this.assemblyTreeView.Location = new System.Drawing.Point(327, 0);
             this.assemblyTreeView.Name = "assemblyTreeView";

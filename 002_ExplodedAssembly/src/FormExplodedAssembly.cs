@@ -12,6 +12,9 @@ namespace ExplodedAssembly
 
     using Point = System.Drawing.Point;
     using Size = System.Drawing.Size;
+    using StartupPath = Pellenix.SpinFire.BillOfMaterial.StartupPath;
+    using AboutDlg = Pellenix.SpinFire.BillOfMaterial.AboutDlg;
+    using ThreeStateTreeNode = Pellenix.SpinFire.BillOfMaterial.Components.ThreeStateTreeNode;
 
     #endregion
 
@@ -34,6 +37,8 @@ namespace ExplodedAssembly
 
         public FormExplodedAssembly(XView xview, ExplodedSettings settings)
         {
+            InitializeComponent();
+
             Point location = new Point();
             // A saved window position is used when the profile loads; otherwise the dialog centres
             // on its parent.
@@ -48,8 +53,6 @@ namespace ExplodedAssembly
             }
             
             explodedSettings = settings;
-
-            InitializeComponent();
 
             // This raises NumericUpDown's default maximum of 100. Assigning Value outside
             // Minimum..Maximum throws, and FromSettingsToUI copies stored settings into it.
@@ -471,6 +474,81 @@ namespace ExplodedAssembly
                 currentXView.PickingType("NONE");
                 currentXView.PickingType("PARTS");
             }
+        }
+
+        /// <summary>
+        /// Starts the pick that defines a temporary frame for the explode type: a face for the
+        /// linear direction, two points for the radial axis, a point for the spherical origin.
+        /// While any pick is pending this button ends it, which is how the pick handlers finish.
+        /// </summary>
+        private void btnDefinePullDirection_Click(object sender, EventArgs e)
+        {
+            if (StopPicking())
+            {
+                return;
+            }
+
+            switch (explodedSettings.typeExploded)
+            {
+                case ExplodedType.typeLinear:
+                    currentAction = Action.CreateCustomPlane;
+                    break;
+                case ExplodedType.typeRadial:
+                    currentAction = Action.CreateCustomLinePoint1;
+                    break;
+                case ExplodedType.typeSphere:
+                    currentAction = Action.CreateCustomPoint;
+                    break;
+            }
+            StartPicking();
+        }
+
+        /// <summary>
+        /// Starts the pick that adds a part of the viewer to the selection; a second click ends it.
+        /// </summary>
+        private void btn3DPickup_Click(object sender, EventArgs e)
+        {
+            if (StopPicking())
+            {
+                return;
+            }
+
+            currentAction = Action.PickupFrom3D;
+            StartPicking();
+        }
+
+        /// <summary>
+        /// Apply waits while the pick is pending, and btnDefine shows that it ends the pick.
+        /// </summary>
+        private void StartPicking()
+        {
+            btnDefineOldText = btnDefine.Text;
+            btnDefine.Text = "Cancel Pick";
+            btnApply.Enabled = false;
+            currentXView.PickingType("PARTS");
+            xViewPickingTimer.Start();
+        }
+
+        /// <summary>
+        /// Ends a pending pick and returns true; returns false when none is pending.
+        /// </summary>
+        private bool StopPicking()
+        {
+            if (currentAction != Action.CreateCustomPlane &&
+                currentAction != Action.CreateCustomPoint &&
+                currentAction != Action.CreateCustomLinePoint1 &&
+                currentAction != Action.CreateCustomLinePoint2 &&
+                currentAction != Action.PickupFrom3D)
+            {
+                return false;
+            }
+
+            xViewPickingTimer.Stop();
+            currentXView.PickingType("NONE");
+            currentAction = Action.None;
+            btnDefine.Text = btnDefineOldText;
+            btnApply.Enabled = (edEntityCount.Text == "0") ? false : true;
+            return true;
         }
 
         /// <summary>
@@ -1095,6 +1173,35 @@ namespace ExplodedAssembly
 
             assemblyTreeView.Visible = explodedSettings.typeSelParts != SelectPartType.typeAllParts;
             ResizeControls();
+        }
+
+        /// <summary>
+        /// Ends a pending pick, lets the viewer go and stores the window position for the next
+        /// opening.
+        /// </summary>
+        private void FormExplodedAssembly_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            StopPicking();
+            UnadviceToXViewEvents();
+            SettingsProfileProcessor.StoreProfile(Bounds);
+        }
+
+        private void AdviceToXViewEvents()
+        {
+            currentXView.Pick += new PickEventHandler(currentXView_Pick);
+            currentXView.HilightedPart += new HilightedPartEventHandler(currentXView_HilightedPart);
+            currentXView.ActiveFrameChanged += new ActiveFrameChangedEventHandler(currentXView_ActiveFrameChanged);
+            currentXView.FrameRemovedFromScene += new FrameRemovedFromSceneEventHandler(currentXView_FrameRemovedFromScene);
+            currentXView.ReferenceFrameChanged += new ReferenceFrameChangedEventHandler(currentXView_ReferenceFrameChanged);
+        }
+
+        private void UnadviceToXViewEvents()
+        {
+            currentXView.Pick -= new PickEventHandler(currentXView_Pick);
+            currentXView.HilightedPart -= new HilightedPartEventHandler(currentXView_HilightedPart);
+            currentXView.ActiveFrameChanged -= new ActiveFrameChangedEventHandler(currentXView_ActiveFrameChanged);
+            currentXView.FrameRemovedFromScene -= new FrameRemovedFromSceneEventHandler(currentXView_FrameRemovedFromScene);
+            currentXView.ReferenceFrameChanged -= new ReferenceFrameChangedEventHandler(currentXView_ReferenceFrameChanged);
         }
 
         private void FormExplodedAssembly_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)

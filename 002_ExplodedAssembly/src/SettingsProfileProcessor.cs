@@ -4,6 +4,7 @@ using System.IO;
 using System.Drawing;
 using System.Collections;
 using Pellenix.XView3D;
+using StartupPath = Pellenix.SpinFire.BillOfMaterial.StartupPath;
 
 namespace ExplodedAssembly
 {

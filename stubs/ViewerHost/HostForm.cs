@@ -31,6 +31,7 @@ namespace ViewerHost
             Text = "ViewerHost - stand-in 3D viewer";
             ClientSize = new Size(1000, 700);
             StartPosition = FormStartPosition.CenterScreen;
+            App.MainWindow = this;
 
             TabPage modelPage = new TabPage("Model");
             modelSplit.Panel1.Controls.Add(ModelTree);

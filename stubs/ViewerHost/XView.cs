@@ -26,6 +26,7 @@ namespace Pellenix.XView3D
         sf_node root = ViewerHost.Scene.Empty("Untitled").Root;
         int unit = 1;
         string picking = "NONE";
+        int pickingOffCount;
         sf_node picked;
 
         /// <summary>A node was picked (its id; -1 when the pick missed).</summary>
@@ -85,6 +86,8 @@ namespace Pellenix.XView3D
         public void PickingType(string type)
         {
             picking = (type ?? "NONE").ToUpperInvariant();
+            if (!IsPicking)
+                pickingOffCount++;
         }
 
         /// <summary>True while picking is on (for the host window).</summary>
@@ -114,14 +117,17 @@ namespace Pellenix.XView3D
         }
 
         /// <summary>What a click on a node in the 3D view does while picking is on: highlight, then
-        /// pick. Does nothing while picking is off.</summary>
+        /// pick. Does nothing while picking is off; switching picking off while the highlight is
+        /// handled ends the pick there (no Pick follows).</summary>
         public void PickNode(sf_node node)
         {
             if (!IsPicking || node == null)
                 return;
             picked = node;
+            int offCount = pickingOffCount;
             HilightedPart?.Invoke(node.Guid, node.ElementId, true);
-            Pick?.Invoke(node.id);
+            if (pickingOffCount == offCount)
+                Pick?.Invoke(node.id);
         }
 
         public bool SuspendDrawing { get; set; }

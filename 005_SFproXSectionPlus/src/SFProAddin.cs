@@ -68,7 +68,6 @@ namespace SFproXSectionPlus
         {
             if (ctrlID != m_xSecPlusID)
                 return;
-            // m_currentXV may still be null here, since nothing shown assigns it.
             XSectionPlusDlg xsectionPlusDlg = new XSectionPlusDlg(this.m_currentXV);
             xsectionPlusDlg.ShowDialog();
         }

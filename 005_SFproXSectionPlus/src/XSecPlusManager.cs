@@ -137,7 +137,7 @@ namespace SFproXSectionPlus
         {
             1.0, //mm2
             25.4, //in2
-            0.0001, //cm2
+            0.001, //micron2
             10.0, //dm2
             1000.0, //m2
             1000000.0, //km2

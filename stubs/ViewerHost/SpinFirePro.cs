@@ -48,6 +48,8 @@ namespace Pellenix.SpinFirePro
             file.CommandBar.Controls.Add(1, OpenCommandID, "Open...", 1);
             file.CommandBar.Controls.Add(1, ExitCommandID, "Exit", 2);
             Documents = new SFDocuments();
+            // At start the view shows an untitled empty document (not in Documents).
+            ActiveDocument = new SFDocument("Untitled", ViewerHost.Scene.ImporterName, sfDocumentType.sfXViewDocumentType, xview);
         }
 
         public const int OpenCommandID = 57601;

@@ -9,7 +9,7 @@ using System.Security.Principal;
 using System.Security.AccessControl;
 
 using Pellenix.SF.Utils.Extensions;
-using CommonDefine;
+using static SpinFireSharePointPlugin.CommonDefine;
 
 using PellenixDefine;
 

@@ -73,7 +73,9 @@ namespace SpinFireSharePointPlugin {
             this.m_InvisibleTree.TabIndex = 0;
             this.m_InvisibleTree.AfterCollapse += new TreeViewEventHandler(this.InvisibleTree_AfterCollapse);
             this.m_InvisibleTree.BeforeExpand += new TreeViewCancelEventHandler(this.InvisibleTree_BeforeExpand);
-            this.m_TreeImageList.ImageStream = (ImageListStreamer) resources.GetObject("m_TreeImageList.ImageStream");
+            // No ImageListStreamer of the 11 images can be made under Mono: the images come from the
+            // embedded icons, in the order of the key names below.
+            this.AddTreeImages(this.m_TreeImageList);
             this.m_TreeImageList.TransparentColor = Color.Transparent;
             this.m_TreeImageList.Images.SetKeyName(0, "server_online.ico");
             this.m_TreeImageList.Images.SetKeyName(1, "server_offline.ico");
@@ -304,7 +306,7 @@ namespace SpinFireSharePointPlugin {
         /// matching the order in CreateLogImageList.
         /// </summary>
         private void NextEventLogProcessing(communicateEventType eventType, DateTime eventTime, string eventBody, string eventURL, string extInfo) {
-            this.logsListView.Items.Insert(0, "", (eventType == communicateEventType.Fail) ? 0 : 1);
+            this.logsListView.Items.Insert(0, "", (eventType == communicateEventType.error) ? 0 : 1);
             this.logsListView.Items[0].SubItems.Add(eventTime.ToString());
             this.logsListView.Items[0].SubItems.Add(eventBody);
             this.logsListView.Items[0].SubItems.Add(eventURL);
@@ -316,7 +318,7 @@ namespace SpinFireSharePointPlugin {
             }
             // A failure replaces any current selection with the new top row, so the error is
             // highlighted and focused without the user scrolling to it.
-            if (eventType == communicateEventType.Fail) {
+            if (eventType == communicateEventType.error) {
                 this.logsListView.SelectedItems.Clear();
                 this.logsListView.Items[0].Selected = true;
                 this.logsListView.FocusedItem = this.logsListView.Items[0];

@@ -49,6 +49,7 @@ namespace ViewerHost
             App.CommandBars.Changed += (s, e) => BuildCommandBars();
             App.DocumentsChanged += (s, e) => ShowDocuments();
             App.XView.SceneChanged += (s, e) => ShowScene();
+            ((SFComponents)App.Components).Added += ShowComponent;
             ModelTree.NodeMouseClick += (s, e) => ChooseNode(e.Node);
             ModelTree.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) ChooseNode(ModelTree.SelectedNode); };
             BuildCommandBars();

@@ -1,4 +1,4 @@
-// Placeholders of host interop namespaces that the add-ins import but whose types they never use:
+// Placeholders of host interop namespaces (and of PellenixDefine) that the add-ins import but whose types they never use:
 // a namespace needs one type for its `using` line to compile. Not the real libraries.
 namespace Pellenix.SpinFirePro.Interop
 {
@@ -11,6 +11,11 @@ namespace Pellenix.XView3D.Interop
 }
 
 namespace SpinFireProAutomationLib
+{
+    internal static class Placeholder { }
+}
+
+namespace PellenixDefine
 {
     internal static class Placeholder { }
 }

@@ -34,6 +34,10 @@ namespace SpinFireSharePointPlugin {
             if (disposing && (this.components != null)) {
                 this.components.Dispose();
             }
+            // A closed panel takes no more log events.
+            if (disposing) {
+                Communicate.Unadvise(this);
+            }
             base.Dispose(disposing);
         }
 

@@ -8,6 +8,8 @@ using System.Windows.Forms;
 using Pellenix.XView3D;
 using Pellenix.mg;
 using Pellenix.SpinFirePro;
+using Pellenix.SpinFire.BillOfMaterial;
+using ExplodedAssembly;
 
 namespace ShortestDistance
 {
@@ -354,7 +356,7 @@ namespace ShortestDistance
 				double distance;
 
 				Plane trianglePlane = new Plane(triangle.p1, triangle.p2, triangle.p3);
-				float distanceToPlane = Math.Abs(trianglePlane.GetDistance(fixedPoint));
+				float distanceToPlane = trianglePlane.GetDistance(fixedPoint);
 				Vector3 pointInPlane = fixedPoint - distanceToPlane * trianglePlane.Normal;
 
 				// When the projection falls outside the triangle, the nearest point lies on one of
@@ -643,12 +645,11 @@ namespace ShortestDistance
 			switch (pickedNode.NodeType)
 			{
 				case SF_NodeType.SF_Nodetype_Assembly:
-					// Indexes follow the order in which CreateImageList adds images. Index 0 is
-					// not used here.
-					newItem.ImageIndex = 1;
+					// Indexes follow the order in which CreateImageList adds images.
+					newItem.ImageIndex = 0;
 					break;
 				case SF_NodeType.SF_Nodetype_Part:
-					newItem.ImageIndex = 2;
+					newItem.ImageIndex = elementID > 0 ? 2 : 1;
 					break;
 				default:
 					newItem.ImageIndex = 3;
@@ -1063,6 +1064,7 @@ namespace ShortestDistance
 			this.rbtnSelectSurfaces_Set2.TabStop = true;
 			this.rbtnSelectSurfaces_Set2.Text = "Surfaces";
 			this.rbtnSelectSurfaces_Set2.UseVisualStyleBackColor = true;
+			this.rbtnSelectSurfaces_Set2.CheckedChanged += new System.EventHandler(this.rbtnSelectSurfaces_CheckedChanged);
 			// 
 			// rbtnSelectParts_Set2
 			// 
@@ -1074,6 +1076,7 @@ namespace ShortestDistance
 			this.rbtnSelectParts_Set2.TabStop = true;
 			this.rbtnSelectParts_Set2.Text = "Parts";
 			this.rbtnSelectParts_Set2.UseVisualStyleBackColor = true;
+			this.rbtnSelectParts_Set2.CheckedChanged += new System.EventHandler(this.rbtnSelectParts_CheckedChanged);
 			// 
 			// btnRemove_set2
 			// 

@@ -16,7 +16,7 @@ namespace Tests
     public class SharePointTests
     {
         /// <summary>A copy of the sample store; its server URL.</summary>
-        static string NewStore()
+        internal static string NewStore()
         {
             string source = Path.Combine(Path.GetDirectoryName(typeof(ViewerHost.Program).Assembly.Location), "SharePointStore");
             string store = Path.Combine(Ui.NewFolder(), "store");
@@ -29,11 +29,11 @@ namespace Tests
             return "file://" + store + "/";
         }
 
-        static string Local(string serverUrl, string path) { return new Uri(serverUrl + path).LocalPath; }
+        internal static string Local(string serverUrl, string path) { return new Uri(serverUrl + path).LocalPath; }
 
         /// <summary>Starts the host with a profile of these servers (user "designer") and the given
         /// view filter and exclude list, and runs the test on the DesignShare tab's panel.</summary>
-        static void WithBrowser(string[] servers, string filterAndExcludes, Action<DesignSharePageContent> test)
+        internal static void WithBrowser(string[] servers, string filterAndExcludes, Action<DesignSharePageContent> test)
         {
             string profile = "<SharePoint_Profile><ServerList>" + string.Concat(servers.Select(s =>
                 "<Server><ServerURL>" + s + "</ServerURL><Domain/><UserName>designer</UserName><Password>design</Password>" +
@@ -50,23 +50,23 @@ namespace Tests
         }
 
         /// <summary>Lets the panel's list refresh (a 1 s timer) run.</summary>
-        static void Settle(DesignSharePageContent panel)
+        internal static void Settle(DesignSharePageContent panel)
         {
             System.Windows.Forms.Timer refresh = (System.Windows.Forms.Timer)typeof(DesignSharePageContent).GetField("myRefreshTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
             for (DateTime end = DateTime.Now.AddSeconds(10); refresh.Enabled && DateTime.Now < end; Thread.Sleep(20))
                 Application.DoEvents();
         }
 
-        static ListView List(DesignSharePageContent panel) { return Ui.Find<ListView>(panel, l => l.Name == "m_splitList"); }
+        internal static ListView List(DesignSharePageContent panel) { return Ui.Find<ListView>(panel, l => l.Name == "m_splitList"); }
 
         /// <summary>The list's rows as "name|type|size|modified".</summary>
-        static string[] Rows(DesignSharePageContent panel)
+        internal static string[] Rows(DesignSharePageContent panel)
         {
             return List(panel).Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray();
         }
 
         /// <summary>The visible tree node at the path of texts, expanding the nodes on the way.</summary>
-        static TreeNode Expand(DesignSharePageContent panel, params string[] path)
+        internal static TreeNode Expand(DesignSharePageContent panel, params string[] path)
         {
             TreeNodeCollection nodes = panel.m_splitTree.Nodes;
             TreeNode node = null;
@@ -80,13 +80,13 @@ namespace Tests
             return node;
         }
 
-        static void Select(DesignSharePageContent panel, TreeNode node)
+        internal static void Select(DesignSharePageContent panel, TreeNode node)
         {
             panel.m_splitTree.SelectedNode = node;
             Settle(panel);
         }
 
-        static void DoubleClick(DesignSharePageContent panel, string row)
+        internal static void DoubleClick(DesignSharePageContent panel, string row)
         {
             ListView list = List(panel);
             list.SelectedItems.Clear();
@@ -95,7 +95,7 @@ namespace Tests
             Settle(panel);
         }
 
-        static void ClickToolbar(DesignSharePageContent panel, string toolTip)
+        internal static void ClickToolbar(DesignSharePageContent panel, string toolTip)
         {
             ToolBar toolbar = Ui.Find<ToolBar>(panel);
             ToolBarButton button = toolbar.Buttons.Cast<ToolBarButton>().First(b => b.ToolTipText == toolTip);
@@ -103,7 +103,7 @@ namespace Tests
             Settle(panel);
         }
 
-        static string[] Names(TreeNode node) { return node.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray(); }
+        internal static string[] Names(TreeNode node) { return node.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray(); }
 
         [Fact]
         public void TheTabBrowsesTheServerItsSiteLibraryAndFolders()

@@ -3,16 +3,34 @@ using System.Windows.Forms;
 namespace SpinFireSharePointPlugin
 {
     /// <summary>
-    /// Asks for a check-in comment. Not written yet: only the members its callers use.
+    /// Asks for the comment of a check-in and whether the files stay checked out after it. Cancel
+    /// stops the check-in.
     /// </summary>
     public partial class CheckinCommentDialog : Form
     {
-        public string CommentTextBody { get; set; }
-        public bool KeepCheckedOut { get; set; }
+        public CheckinCommentDialog()  {
+            InitializeComponent();
+        }
 
+        /// <summary>
+        /// Sets the caption, the prompt above the comment and the starting state of the keep
+        /// checked out box.
+        /// </summary>
         public void PrepareForShow(string caption, string prompt, bool keepCheckedOut)
         {
-            Text = caption;
+            this.Text = caption;
+            promptLabel.Text = prompt;
+            keepCheckedOutCheckBox.Checked = keepCheckedOut;
+        }
+
+        public string CommentTextBody
+        {
+            get { return commentTextBox.Text; }
+        }
+
+        public bool KeepCheckedOut
+        {
+            get { return keepCheckedOutCheckBox.Checked; }
         }
     }
 }

@@ -52,7 +52,9 @@ namespace SpinFireSharePointPlugin
                 // ever made outside the folder the user selected.
                 if (!IsInsideFolder(folderName, destFilePath)) return;
                 Directory.CreateDirectory(destFilePath);
-                PrepareDownloadList(destFilePath, m_lastInvTreeNodeClicked, ref dsList);
+                // The list is built from the freshly loaded temporary tree, which holds every
+                // sub-folder, loaded or not in the visible tree.
+                PrepareDownloadList(destFilePath, m_tempTree.Nodes[0], ref dsList);
                 DownloadStruct[] dsArray = new DownloadStruct[dsList.Count];
 
                 for (int i = 0; i < dsList.Count; i++)

@@ -766,9 +766,15 @@ namespace SpinFireSharePointPlugin
             return (SFCommandBarButton)popup.CommandBar.Controls.Add(1, spinfireProApp.GetUniqueCommandBarID(), caption, popup.CommandBar.Controls.Count + 1);
         }
 
+        /// <summary>
+        /// The host's command clicks, and its workspace being saved or closed: the file opened
+        /// from the server is then offered to be stored back.
+        /// </summary>
         private void SignToAppEvents()
         {
             spinfireProApp.CommandBarExecute += new CommandBarExecuteEventHandler(this.SFPro_CommandBarExecute);
+            spinfireProApp.WorkspaceSaved += new WorkspaceEventHandler(this.SaveSpinFireProfessionalWorkspace);
+            spinfireProApp.WorkspaceClosing += new WorkspaceEventHandler(this.CloseSpinFireProfessionalWorkspace);
         }
 
         #endregion

@@ -23,7 +23,8 @@ namespace SpinFireSharePointPlugin
             string localFullUrl;
             string sharepointFullUrl;
             int diff;
-            for( i = 0; i < selectionCollection.Count; i++){
+            // With no file open in the viewer there is nothing to compare.
+            for( i = 0; openWorkspace != null && i < selectionCollection.Count; i++){
                 lvItemSel = selectionCollection[i];
                 tNodeSel = (TreeNode)lvItemSel.Tag;
                 itemDataSel = (CommonDefine.InvisibleTreeItemDataStruct)tNodeSel.Tag;
@@ -445,9 +446,12 @@ namespace SpinFireSharePointPlugin
                 string sourceUrl = itemData.elementData.relativePath;
 
 
-                // The tree path always uses the file rename call, even though folders can be
-                // edited too.
-                Communicate.SPRenameFile( sourceUrl, e.Label, itemData.itemServerAccessSettings, out opCode);
+                // Folders and files are renamed by their own call, as the list does.
+                if (itemData.itemDataID == TreeItemId.FolderId){
+                    Communicate.SPRenameFolder( sourceUrl, e.Label, itemData.itemServerAccessSettings, out opCode);
+                } else if (itemData.itemDataID == TreeItemId.FileId){
+                    Communicate.SPRenameFile( sourceUrl, e.Label, itemData.itemServerAccessSettings, out opCode);
+                }
 
 
                 // Both the invisible node and the edited visible node get the new text right away,

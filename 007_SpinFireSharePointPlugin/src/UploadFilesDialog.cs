@@ -207,7 +207,9 @@ namespace SpinFireSharePointPlugin
             //
             if (confirmResult == DialogResult.Yes)
             {
-                operationIsFail = true;
+                // Only an upload still running is cut short; one that has ended keeps its result.
+                if ((uploadThread != null) && (uploadThread.IsAlive))
+                    operationIsFail = true;
                 if (uploadTimer != null)
                 {
                     uploadTimer.Stop();

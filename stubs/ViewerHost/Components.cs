@@ -1,7 +1,7 @@
 // Stand-in of the viewer's components and workspace automation (Pellenix.SpinFirePro): the components
 // whose windows the viewer shows as tabs, the reader workspace of the opened documents and the commands
-// run by name; and of SF_MDoc, the interface of the viewer's model component. Only the members the
-// add-ins call. Not the real library.
+// run by name, with its saved and closing notifications; and of SF_MDoc, the viewer's model component.
+// Only the members the add-ins call. Not the real library.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -48,6 +48,9 @@ namespace Pellenix.SpinFirePro
         void Add(ISFComponent component);
     }
 
+    /// <summary>A notification of the workspace (saved, closing).</summary>
+    public delegate void WorkspaceEventHandler();
+
     public interface ISFReaderWorkspace
     {
         void Open(string fileName, int flags);
@@ -62,6 +65,14 @@ namespace Pellenix.SpinFirePro
         void DoCommand(string command, string parameters, bool flag);
     }
 
+    public partial interface Application
+    {
+        /// <summary>The workspace's model was written to its file.</summary>
+        event WorkspaceEventHandler WorkspaceSaved;
+        /// <summary>The workspace is about to close its documents.</summary>
+        event WorkspaceEventHandler WorkspaceClosing;
+    }
+
     public delegate void ComponentAddedEventHandler(ISFComponent component);
 
     public class SFComponents : ISFComponents
@@ -69,6 +80,12 @@ namespace Pellenix.SpinFirePro
         readonly Dictionary<int, object> items = new Dictionary<int, object>();
         /// <summary>For the host window: a component was added (the window makes its tab).</summary>
         public event ComponentAddedEventHandler Added;
+
+        /// <summary>The viewer's own model component is number 3.</summary>
+        internal SFComponents(SF_MDoc.MDocComponentClass model)
+        {
+            items[(int)eCmpType.SFREADER_MODEL] = model;
+        }
 
         public object this[object index] { get { return get_item(index); } }
 
@@ -100,30 +117,46 @@ namespace Pellenix.SpinFirePro
         public void Open(string fileName, int flags)
         {
             app.Open(fileName, ViewerHost.Scene.ImporterName);
+            app.ModelComponent.HasChanged = false;
         }
 
-        /// <summary>Writes the active document's model back to its file.</summary>
+        /// <summary>Writes the active document's model back to its file, then tells the add-ins.</summary>
         public void Save(eSaveFlag flag)
         {
             if (app.ActiveDocument == null || app.XView.Scene.Xml == null)
                 throw new InvalidOperationException("No model to save");
             app.XView.Scene.Xml.OwnerDocument.Save(app.ActiveDocument.FileName);
+            app.ModelComponent.HasChanged = false;
+            app.RaiseWorkspaceSaved();
         }
     }
 
     public partial class ApplicationClass
     {
-        readonly SFComponents components = new SFComponents();
+        SFComponents components;
         SFReaderWorkspace workspace;
 
-        public ISFComponents Components { get { return components; } }
-        public ISFReaderWorkspace Workspace { get { return workspace ?? (workspace = new SFReaderWorkspace(this)); } }
+        public event WorkspaceEventHandler WorkspaceSaved;
+        public event WorkspaceEventHandler WorkspaceClosing;
 
-        /// <summary>Runs a viewer command by name: "CloseWorkspace" closes every document.</summary>
+        public ISFComponents Components { get { return components ?? (components = new SFComponents(ModelComponent)); } }
+        public ISFReaderWorkspace Workspace { get { return workspace ?? (workspace = new SFReaderWorkspace(this)); } }
+        /// <summary>The viewer's model component (Components[3]).</summary>
+        public SF_MDoc.MDocComponentClass ModelComponent { get; } = new SF_MDoc.MDocComponentClass();
+
+        internal void RaiseWorkspaceSaved()
+        {
+            WorkspaceSaved?.Invoke();
+        }
+
+        /// <summary>Runs a viewer command by name: "CloseWorkspace" tells the add-ins, then closes
+        /// every document.</summary>
         public void DoCommand(string command, string parameters, bool flag)
         {
             if (command != "CloseWorkspace")
                 throw new ArgumentException("Unknown command " + command);
+            WorkspaceClosing?.Invoke();
+            ModelComponent.HasChanged = false;
             Documents.Clear();
             ActiveDocument = null;
             xview.LoadScene(ViewerHost.Scene.Empty("Untitled"));
@@ -139,5 +172,26 @@ namespace SF_MDoc
     {
         bool GetHasChanged();
         void SetActive();
+    }
+
+    /// <summary>The host's model component: whether the model was edited since it was opened or
+    /// saved (the stand-in edits nothing itself: HasChanged is set by whoever edits), and bringing
+    /// the model view to the front.</summary>
+    public class MDocComponentClass : ISFMDocComponent
+    {
+        /// <summary>For the host window: the model view is to come to the front.</summary>
+        public event System.EventHandler Activated;
+
+        public bool HasChanged { get; set; }
+
+        public bool GetHasChanged()
+        {
+            return HasChanged;
+        }
+
+        public void SetActive()
+        {
+            Activated?.Invoke(this, System.EventArgs.Empty);
+        }
     }
 }

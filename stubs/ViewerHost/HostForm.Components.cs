@@ -1,6 +1,7 @@
 // The stand-in host's component tabs: each component added through Application.Components gets a tab
 // named after it with the component's window in it (the component parents its window with SetParent,
-// which the native stand-in only answers, so the host embeds the window itself), then is activated.
+// which the native stand-in only answers, so the host embeds the window itself), then is activated;
+// the model component brings the model tab to the front. File > Save and Close work on the workspace.
 // Not the real viewer.
 using System;
 using System.Windows.Forms;
@@ -26,6 +27,19 @@ namespace ViewerHost
                 form.Show();
             }
             component.ActivateWindow(true);
+        }
+
+        /// <summary>File > Save: the workspace writes the active model back to its file.</summary>
+        void SaveModel()
+        {
+            try
+            {
+                App.Workspace.Save(eSaveFlag.eModelOnly);
+            }
+            catch (InvalidOperationException e) when (Visible)
+            {
+                MessageBox.Show(this, e.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
     }
 }

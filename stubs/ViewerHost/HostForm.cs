@@ -50,6 +50,7 @@ namespace ViewerHost
             App.DocumentsChanged += (s, e) => ShowDocuments();
             App.XView.SceneChanged += (s, e) => ShowScene();
             ((SFComponents)App.Components).Added += ShowComponent;
+            App.ModelComponent.Activated += (s, e) => Tabs.SelectedIndex = 0;
             ModelTree.NodeMouseClick += (s, e) => ChooseNode(e.Node);
             ModelTree.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) ChooseNode(ModelTree.SelectedNode); };
             BuildCommandBars();
@@ -153,6 +154,10 @@ namespace ViewerHost
                     if (dlg.ShowDialog(this) == DialogResult.OK)
                         OpenModel(dlg.FileName);
             }
+            else if (id == ApplicationClass.SaveCommandID)
+                SaveModel();
+            else if (id == ApplicationClass.CloseCommandID)
+                App.DoCommand("CloseWorkspace", "", false);
             else if (id == ApplicationClass.ExitCommandID)
                 Close();
         }

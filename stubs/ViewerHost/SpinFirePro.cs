@@ -46,13 +46,17 @@ namespace Pellenix.SpinFirePro
             SFCommandBar standard = CommandBars.Add("Standard");
             SFCommandBarPopup file = (SFCommandBarPopup)standard.Controls.Add(2, (int)CMDID.CMENU_File, "File", 1);
             file.CommandBar.Controls.Add(1, OpenCommandID, "Open...", 1);
-            file.CommandBar.Controls.Add(1, ExitCommandID, "Exit", 2);
+            file.CommandBar.Controls.Add(1, SaveCommandID, "Save", 2);
+            file.CommandBar.Controls.Add(1, CloseCommandID, "Close", 3);
+            file.CommandBar.Controls.Add(1, ExitCommandID, "Exit", 4);
             Documents = new SFDocuments();
             // At start the view shows an untitled empty document (not in Documents).
             ActiveDocument = new SFDocument("Untitled", ViewerHost.Scene.ImporterName, sfDocumentType.sfXViewDocumentType, xview);
         }
 
         public const int OpenCommandID = 57601;
+        public const int SaveCommandID = 57603;
+        public const int CloseCommandID = 57602;
         public const int ExitCommandID = 57665;
 
         public int GetUniqueCommandBarID()

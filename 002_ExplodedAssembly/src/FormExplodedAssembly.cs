@@ -477,7 +477,7 @@ namespace ExplodedAssembly
         }
 
         /// <summary>
-        /// Starts the pick that defines a temporary frame for the explode type: a face for the
+        /// Starts the pick that defines a temporary frame for the explode type: a part's plane for the
         /// linear direction, two points for the radial axis, a point for the spherical origin.
         /// While any pick is pending this button ends it, which is how the pick handlers finish.
         /// </summary>

@@ -20,6 +20,8 @@ namespace SpinFireSharePointPlugin
         {
             m_splitList.Items.Clear();
             m_splitTree.Nodes.Clear();
+            // Mono keeps a cleared tree's selected node, which the list would go on showing.
+            m_splitTree.SelectedNode = null;
             m_InvisibleTree.Nodes.Clear();
             foreach (SharePointServerSettings serverSettings in m_arrServerSettings)
             {
@@ -616,6 +618,8 @@ namespace SpinFireSharePointPlugin
                         ToolBarMenu_Manage_ManageConnections(sender, e);
                     else if (manageLastAction == (int)ToolBarMenuOperationID.ManageManageExcludeListId)
                         ToolBarMenu_Manage_ManageExcludeList(sender, e);
+                    else if (manageLastAction == (int)ToolBarMenuOperationID.ManageExcludeId)
+                        ToolBarMenu_Manage_Exclude(sender, e);
                     break;
                 case ToolBarButtonId.OrganizeId:
                     if (organizeLastAction == (int)ToolBarMenuOperationID.OrganizeSelectAllId)

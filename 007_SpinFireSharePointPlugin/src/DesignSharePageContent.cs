@@ -245,6 +245,7 @@ namespace SpinFireSharePointPlugin
 																	MenuItem_Manage_ManageConnections,
 																	MenuItem_Manage_ManageExcludeList
 																 } );
+			manageContextMenu.Popup += new System.EventHandler( this.ManageContextMenu_Popup );
 			ToolBarButton toolBarButton_Manage = new ToolBarButton( );
 			toolBarButton_Manage.Text = " ";
 			toolBarButton_Manage.Style = ToolBarButtonStyle.DropDownButton;
@@ -370,6 +371,7 @@ namespace SpinFireSharePointPlugin
 
 			contextToolbar.Buttons.Add( toolBarButton_Seperator4 );
 			contextToolbar.Buttons.Add( toolBarButton_Help );
+			contextToolbar.Buttons.Add( CreateFilterButton() );
 
 			// The handler is attached only after every button is in place, so clicks always
 			// resolve against the complete button list.

@@ -319,6 +319,12 @@ namespace Tests
                 Assert.Equal(new[] { "File Properties", "Name=housing.3d", "Type=.3d", "URL=" + team + "Docs/A/housing.3d" }, file.Take(4));
                 Assert.Matches(@"^Size=\d+ B$", file[4]);
                 Assert.Equal("Check Out=Checked out to reviewer", file[6]);
+
+                // The file opened in the host, from the host's SharePoint menu.
+                Select(panel, a.Parent);
+                DoubleClick(panel, "gearbox.3d");
+                Assert.Equal(new[] { "File Properties", "Name=gearbox.3d", "Type=.3d", "URL=" + team + "Docs/gearbox.3d", "Size=2 KB", "Modified=", "Check Out=Not checked out" },
+                    Properties(panel, () => ((ViewerHost.HostForm)panel.TopLevelControl).FindCommand("Properties").PerformClick()));
             });
         }
 

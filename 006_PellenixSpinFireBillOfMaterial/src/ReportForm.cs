@@ -272,6 +272,13 @@ namespace Pellenix.SpinFire.BillOfMaterial
          **********************/
         private void SetListColumnClickedState_InitNodeSorter_InitSortParams(string sortColumnName, SortOrder sortColumnOrder)
         {
+            // An empty or unknown column (none clicked when the settings were saved) sorts by
+            // Number, so the sort column is never null.
+            if (!_listViewPreview.Columns.ContainsKey(sortColumnName ?? ""))
+            {
+                sortColumnName = "Number";
+                sortColumnOrder = SortOrder.Ascending;
+            }
             foreach (ColumnHeader header in _listViewPreview.Columns)
             {
                 HeaderInfo info = (HeaderInfo)header.Tag;
@@ -421,7 +428,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
                 {
                     string uniqueAttrib = currTiwItemInfo.UniqueAttribute;
                     if (!string.IsNullOrEmpty(uniqueAttrib))
-                        mustBeSkiped = FindItemAndUpdateCountNode(currTiwItemInfo, sortAttrName);
+                        mustBeSkiped = FindItemAndUpdateCountNode(currTiwItemInfo, sortAttrName, invisibleParentNode == null ? invisibleSortTree.Nodes : invisibleParentNode.Nodes);
                 }
 
                 if (!mustBeSkiped)
@@ -575,25 +582,25 @@ namespace Pellenix.SpinFire.BillOfMaterial
                 RecursiveParseInvisibleTree2List(child, currentLevel + 1);
         }
 
-        private bool FindItemAndUpdateCountNode(ItemInfo itemInfo, string sortAttr)
+        private bool FindItemAndUpdateCountNode(ItemInfo itemInfo, string sortAttr, TreeNodeCollection siblings)
         {
             string uniqueAttr = itemInfo.UniqueAttribute;
 
             if (string.IsNullOrEmpty(uniqueAttr))
                 return false;
 
-            //     work with all added node
-            for (int nodeIndex = invisibleSortTree.Nodes.Count - 1; nodeIndex >= 0; nodeIndex--)
+            //     work with the nodes the new one would join
+            for (int nodeIndex = siblings.Count - 1; nodeIndex >= 0; nodeIndex--)
             {
-                InvisItemInfo invisInfo = (InvisItemInfo)invisibleSortTree.Nodes[nodeIndex].Tag;
+                InvisItemInfo invisInfo = (InvisItemInfo)siblings[nodeIndex].Tag;
                 if (invisInfo._correspondVisibleTreeNode.ToInt32() != 0)
                 {
                     TreeNode relVisNode = TreeNode.FromHandle(_treeViewAssembly, invisInfo._correspondVisibleTreeNode);
                     ItemInfo refVisItemInfo = (ItemInfo)relVisNode.Tag;
 
-                    // In multi-level view a level mismatch ends the whole search and returns
-                    // false. The first node checked whose level differs blocks merging with
-                    // anything added before it.
+                    // Siblings share a level in multi-level view, except a part listed under an
+                    // unselected assembly; a level mismatch ends the search, so only rows of one
+                    // level merge.
                     if (_showAssemblyItemsInList && (refVisItemInfo.Level != itemInfo.Level))
                         return false;
 
@@ -606,12 +613,12 @@ namespace Pellenix.SpinFire.BillOfMaterial
                         try
                         {
                             invisInfo._quantity++;
-                            invisibleSortTree.Nodes[nodeIndex].Tag = invisInfo;
+                            siblings[nodeIndex].Tag = invisInfo;
 
                             // When sorting by Quantity the node text is the sort key, so it has to
                             // follow the new count, or the sort would use the old value.
                             if (sortAttr == "Quantity")
-                                invisibleSortTree.Nodes[nodeIndex].Text = invisInfo._quantity.ToString();
+                                siblings[nodeIndex].Text = invisInfo._quantity.ToString();
                         }
                         catch (KeyNotFoundException) { }
                         return true;
@@ -720,8 +727,9 @@ namespace Pellenix.SpinFire.BillOfMaterial
             // The label, the tree visibility and the width all follow the stored IsAssemblyOpened
             // value, the same way UpdateDialogSize sets them.
             _assemblyButton.Text = sessParams.IsAssemblyOpened ? ">> &Assembly" : "<< &Assembly";
-            _treeViewAssembly.Visible = sessParams.IsAssemblyOpened;
+            // The width changes first: Mono moves an anchored control only while it is visible.
             Size = new Size(sessParams.IsAssemblyOpened ? dlgFullSize : dlgSmallSize, Size.Height);
+            _treeViewAssembly.Visible = sessParams.IsAssemblyOpened;
     
             Location = new Point(profile_point_location.X, profile_point_location.Y);
         }
@@ -1491,8 +1499,8 @@ namespace Pellenix.SpinFire.BillOfMaterial
             bool exitStatus = LoadSettings(ref sessParams);
             if (!exitStatus)
             {
-                //      This query called from Shown envent, so we need call
-                //      dialog close all next query
+                //      This query called from Shown envent: close the dialog
+                //      and skip the rest of the set-up
 
                 string caption = "Error";
                 string message = string.Format("Load XML profile fail\r\n{0}", SettingsProfileProcessor.GetProfileXmlName());
@@ -1502,6 +1510,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
                 MessageBox.Show(this, message, caption, buttons, icon);
 
                 this.Close();
+                return;
             }
 
             InitializeControls(sessParams);
@@ -1550,7 +1559,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
             {
                 CheckState checkState = itemInfo.IsHidden ? CheckState.Unchecked : CheckState.Checked;
                 ThreeStateTreeNode visibleTiwTreeViewNode = (ThreeStateTreeNode)visibleTreeNode;
-                visibleTiwTreeViewNode.CheckState = checkState;
+                _treeViewAssembly.ManuallySetCheckState(visibleTiwTreeViewNode, checkState);
             }
 
             foreach (TreeNode node in visibleTreeNode.Nodes)
@@ -1716,6 +1725,13 @@ namespace Pellenix.SpinFire.BillOfMaterial
             // PrinterBounds is added back.
             if (_printDocument.PrintController.IsPreview)
                 pageRect.Offset((int)e.PageSettings.HardMarginX, (int)e.PageSettings.HardMarginY);
+            else
+            {
+                // Mono's PostScript printer graphics places text in points whatever the page unit
+                // (lines follow the unit), so a printed page is laid out in points, 72 to the inch.
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                pageRect = new Rectangle(pageRect.X * 72 / 100, pageRect.Y * 72 / 100, pageRect.Width * 72 / 100, pageRect.Height * 72 / 100);
+            }
 
             try
             {

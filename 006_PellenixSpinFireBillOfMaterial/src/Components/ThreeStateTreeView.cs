@@ -70,9 +70,9 @@ namespace Pellenix.SpinFire.BillOfMaterial.Components
             // null is tolerated.
             if (treeNode == null) return;
             ThreeStateTreeNode vNode = (ThreeStateTreeNode)treeNode;
-            // Sets the node alone: no BeforeCheck event is raised and neither parents nor children
-            // are updated.
-            vNode.CheckState = state;
+            // Raises BeforeCheck with Action Unknown and updates children and parents, so the
+            // assemblies above derive their state.
+            InternalSetChecked(vNode, state, TreeViewAction.Unknown, true);
         }
 
         #endregion

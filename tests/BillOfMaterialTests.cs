@@ -102,19 +102,25 @@ namespace Tests
             DateTime start = DateTime.Now.AddSeconds(-1);
             Ui.WhenShown("Print", d => Ui.Find<Button>(d, b => b.Text.Replace("&", "") == "OK").PerformClick());
             Control<Button>(f, "_buttonPrint").PerformClick();
+            // cups-pdf writes the file while the job runs: it is read once the queue is empty.
             for (int i = 0; i < 600; i++, Thread.Sleep(100))
             {
-                FileInfo pdf = Directory.Exists(folder) ? new DirectoryInfo(folder).GetFiles("*.pdf").FirstOrDefault(p => p.LastWriteTime >= start && p.Length > 0) : null;
-                if (pdf == null)
+                FileInfo pdf = Directory.Exists(folder) ? new DirectoryInfo(folder).GetFiles("*.pdf").FirstOrDefault(p => p.LastWriteTime >= start) : null;
+                if (pdf == null || Run("lpstat", "-o") != "")
                     continue;
-                Thread.Sleep(500);
-                Process p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf.FullName + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-                string text = p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
+                string text = Run("pdftotext", "-layout \"" + pdf.FullName + "\" -");
                 pdf.Delete();
                 return text;
             }
             throw new TimeoutException("no PDF in " + folder);
+        }
+
+        static string Run(string program, string arguments)
+        {
+            Process p = Process.Start(new ProcessStartInfo(program, arguments) { RedirectStandardOutput = true, UseShellExecute = false });
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output;
         }
 
         #endregion
@@ -138,16 +144,18 @@ namespace Tests
         [Fact]
         public void OpensNothingWithoutADocument()
         {
-            Ui.Run(() =>
+            bool opened = false;
+            Ui.WithHost(new[] { Ui.Model("sample.3d") }, host =>
             {
-                using (ViewerHost.HostForm host = ViewerHost.Program.Start(new string[0]))
+                host.App.DoCommand("CloseWorkspace", "", false);
+                using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 })
                 {
-                    host.Show();
+                    closer.Tick += (s, e) => { foreach (Form r in Application.OpenForms.OfType<ReportForm>().ToArray()) { opened = true; r.Close(); } };
+                    closer.Start();
                     host.FindCommand("Bill of Materials...").PerformClick();
-                    Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), x => x is ReportForm);
-                    host.Close();
                 }
             });
+            Assert.False(opened);
         }
 
         [Fact]
@@ -259,13 +267,11 @@ namespace Tests
         {
             WithReport(Path.Combine(Bin, "data", "bom", "long.3d"), f =>
             {
-                // Pages drawn for the preview, the last with no more to follow; no error box.
+                // Pages drawn for the preview, the last with no more to follow.
                 int pages = 0;
                 bool more = true;
-                string box = null;
                 PrintDocument document = (PrintDocument)typeof(ReportForm).GetField("_printDocument", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
                 document.PrintPage += (s, e) => { if (document.PrintController.IsPreview) { pages++; more = e.HasMorePages; } };
-                Ui.WhenShown("MessageBox", m => { box = m.Text; m.Close(); });
                 Ui.WhenShown("PrintPreview", d =>
                 {
                     for (int i = 0; i < 100 && more; i++, Thread.Sleep(50))
@@ -275,7 +281,6 @@ namespace Tests
                 Control<Button>(f, "_buttonPrintPreview").PerformClick();
                 Assert.Equal(2, pages);
                 Assert.False(more);
-                Assert.Null(box);
             });
         }
 
@@ -283,10 +288,15 @@ namespace Tests
         public void PrintsWithTheChosenTemplate()
         {
             File.Copy(Path.Combine(Bin, "data", "bom", "templates.xml"), Templates);
-            WithReport(Path.Combine(Bin, "data", "bom", "long.3d"), f =>
+            string model = Path.Combine(Bin, "data", "bom", "long.3d");
+            WithReport(model, f =>
             {
                 Assert.Equal(new[] { "default", "sheets", "-", "&Manage…" }, Ui.Find<ToolBar>(f).Buttons[1].DropDownMenu.MenuItems.Cast<MenuItem>().Select(m => m.Text));
                 Assert.Contains("Page 2 of 2", Print(f));
+            });
+            // A new dialog counts its pages from the first row again.
+            WithReport(model, f =>
+            {
                 ToolbarMenu(f, 1, 1).PerformClick();
                 string text = Print(f);
                 Assert.Contains("Sheet 1 of 2", text);

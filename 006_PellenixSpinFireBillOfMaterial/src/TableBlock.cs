@@ -28,11 +28,11 @@ namespace Pellenix.SpinFire.BillOfMaterial
         ListView _storage;
         Graphics _graphics;
         /// <summary>
-        /// Static, so the row cursor is shared by every TableBlock instance and survives between
-        /// Print calls; this is what lets the next page carry on from the first row that did not
-        /// fit.
+        /// The row cursor survives between Print calls; this is what lets the next page carry on
+        /// from the first row that did not fit. Each table has its own, so a new report starts at
+        /// the first row.
         /// </summary>
-        static int _currentItem = 0;
+        int _currentItem = 0;
         bool _hasMorePages;
 
         int _levelOffset;

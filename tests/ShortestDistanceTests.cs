@@ -214,7 +214,7 @@ namespace Tests
         }
 
         [Fact]
-        public void CancelPickingAndAbout()
+        public void CancelPickingHelpAndAbout()
         {
             WithDialog((host, dlg) =>
             {
@@ -227,6 +227,7 @@ namespace Tests
                 host.ChooseNode(host.TreeNodeOf("B"));
                 Assert.Empty(Items(dlg, 2));
 
+                Assert.Equal("Error opening Help file", Modal(() => Tool(dlg, "toolStrip_HelpMenuItem").PerformClick()).Text);
                 Assert.Equal("AboutDlg", Modal(() => Tool(dlg, "toolStrip_AboutMenuItem").PerformClick()).GetType().Name);
             });
         }

@@ -304,12 +304,17 @@ namespace Tests
             });
         }
 
+        /// <summary>Help without its file shows an error box; About opens.</summary>
         [Fact]
-        public void AboutOpens()
+        public void HelpAndAbout()
         {
             WithDialog(null, (host, form) =>
             {
                 ToolStripDropDownButton help = Ui.Find<ToolStrip>(form).Items.OfType<ToolStripDropDownButton>().Single();
+                string shown = null;
+                Ui.WhenShown("Error opening Help file", f => { shown = Message(f); f.Close(); });
+                help.DropDownItems[0].PerformClick();
+                Assert.Contains("Exploded Assembly.chm", shown);
                 bool about = false;
                 Ui.WhenShown("AboutDlg", f => { about = true; f.Close(); });
                 help.DropDownItems[1].PerformClick();

@@ -322,6 +322,20 @@ namespace Tests
             });
         }
 
+        /// <summary>Another add-in's dialog closing (it raises the same close hub) leaves the open
+        /// dialog the one the button brings back.</summary>
+        [Fact]
+        public void AnotherDialogClosingKeepsTheOpenOne()
+        {
+            WithDialog(null, (host, form) =>
+            {
+                host.FindCommand("Minimum Distance...").PerformClick();
+                Application.DoEvents();
+                Application.OpenForms.OfType<ShortestDistance.ShortestDistanceDlg>().Single().Close();
+                Assert.Same(form, Open(host));
+            });
+        }
+
         /// <summary>Cancel closes the dialog; the next opening takes the stored position and the
         /// choices made before.</summary>
         [Fact]

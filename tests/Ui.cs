@@ -13,10 +13,16 @@ namespace Tests
     public static class Ui
     {
         static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
+        static Control uiThread;
 
         static Ui()
         {
-            Thread t = new Thread(() => { foreach (Action a in queue.GetConsumingEnumerable()) a(); }) { IsBackground = true };
+            Thread t = new Thread(() =>
+            {
+                uiThread = new Control();
+                IntPtr handle = uiThread.Handle;
+                foreach (Action a in queue.GetConsumingEnumerable()) a();
+            }) { IsBackground = true };
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
         }
@@ -27,7 +33,14 @@ namespace Tests
             using (ManualResetEventSlim done = new ManualResetEventSlim())
             {
                 queue.Add(() => { try { action(); } catch (Exception e) { error = e; } finally { done.Set(); } });
-                done.Wait();
+                if (!done.Wait(TimeSpan.FromMinutes(2)))
+                {
+                    // A dialog that no test answers: close every open form so that this test fails
+                    // and the next one can run.
+                    uiThread.BeginInvoke((Action)(() => { foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close(); }));
+                    done.Wait();
+                    throw new TimeoutException("The test did not end within two minutes (a dialog left open?)", error);
+                }
             }
             if (error != null)
                 throw new Exception(error.Message, error);

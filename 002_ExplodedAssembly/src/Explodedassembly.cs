@@ -222,9 +222,16 @@ namespace ExplodedAssembly
             spinfireProApp.CommandBarExecute -= spinfireProApp_CommandBarExecute;
         }
 
+        /// <summary>
+        /// Every dialog that closes raises the one CloseFormEvent hub (Minimum Distance too), so the
+        /// dialog is forgotten only when it is the one that closed and has left the open forms.
+        /// </summary>
         public void CloseFormProgress()
         {
-            formExplodedAssembly = null;
+            if (formExplodedAssembly != null && !System.Linq.Enumerable.Contains(System.Linq.Enumerable.Cast<Form>(Application.OpenForms), formExplodedAssembly))
+            {
+                formExplodedAssembly = null;
+            }
         }
 
         /// <summary>

@@ -127,17 +127,17 @@ namespace Tests
             Settle(panel);
         }
 
-        /// <summary>Opens a file of the list in the host; the model is then edited (its XML, and the
-        /// model component reports the change).</summary>
+        /// <summary>Opens a file of the list in the host; the model is then edited: its Hub moves
+        /// 5 up (the model component reports the change).</summary>
         static void OpenAndEdit(DesignSharePageContent panel, string row)
         {
             DoubleClick(panel, row);
-            HostForm host = Host(panel);
-            host.App.XView.Scene.Xml.SetAttribute("edited", "1");
-            host.App.ModelComponent.HasChanged = true;
+            Pellenix.XView3D.ISF_Node hub = Host(panel).App.XView.SceneGetSFNodeFromID("{00000007-0000-4000-8000-000000000007}", 0);
+            hub.RelTranslate(0, 0, 5, null);
+            hub.CommitTransformation();
         }
 
-        static bool Edited(string server, string path) { return File.ReadAllText(Local(server, "sites/team/Docs/" + path)).Contains("edited=\"1\""); }
+        static bool Edited(string server, string path) { return File.ReadAllText(Local(server, "sites/team/Docs/" + path)).Contains("at=\"0 0 5\""); }
 
         [Fact]
         public void CreateFolderMakesItInTheSelectedFolderAndAnEmptyNameIsRefused()

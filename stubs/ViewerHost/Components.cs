@@ -125,7 +125,7 @@ namespace Pellenix.SpinFirePro
         {
             if (app.ActiveDocument == null || app.XView.Scene.Xml == null)
                 throw new InvalidOperationException("No model to save");
-            app.XView.Scene.Xml.OwnerDocument.Save(app.ActiveDocument.FileName);
+            app.XView.Scene.Save(app.ActiveDocument.FileName);
             app.ModelComponent.HasChanged = false;
             app.RaiseWorkspaceSaved();
         }
@@ -143,6 +143,12 @@ namespace Pellenix.SpinFirePro
         public ISFReaderWorkspace Workspace { get { return workspace ?? (workspace = new SFReaderWorkspace(this)); } }
         /// <summary>The viewer's model component (Components[3]).</summary>
         public SF_MDoc.MDocComponentClass ModelComponent { get; } = new SF_MDoc.MDocComponentClass();
+
+        /// <summary>A move of a part edits the model.</summary>
+        partial void WatchEdits()
+        {
+            xview.ModelEdited += (s, e) => ModelComponent.HasChanged = true;
+        }
 
         internal void RaiseWorkspaceSaved()
         {
@@ -174,9 +180,8 @@ namespace SF_MDoc
         void SetActive();
     }
 
-    /// <summary>The host's model component: whether the model was edited since it was opened or
-    /// saved (the stand-in edits nothing itself: HasChanged is set by whoever edits), and bringing
-    /// the model view to the front.</summary>
+    /// <summary>The host's model component: whether the model was edited (a part moved) since it
+    /// was opened or saved, and bringing the model view to the front.</summary>
     public class MDocComponentClass : ISFMDocComponent
     {
         /// <summary>For the host window: the model view is to come to the front.</summary>

@@ -132,10 +132,14 @@ namespace Pellenix.XView3D
 
         public void CommitTransformation()
         {
+            bool moved = pendX != 0 || pendY != 0 || pendZ != 0;
             offX += pendX; offY += pendY; offZ += pendZ;
             pendX = pendY = pendZ = 0;
-            Root.View?.NodeMoved();
+            Root.View?.NodeMoved(moved);
         }
+
+        /// <summary>The committed translation of this node alone.</summary>
+        internal double[] OwnOffset { get { return new[] { offX, offY, offZ }; } }
 
         sf_node Root { get { return Parent != null ? Parent.Root : this; } }
 

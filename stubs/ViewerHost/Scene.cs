@@ -14,6 +14,8 @@ namespace ViewerHost
         public const string Extension = ".3d";
 
         int nextId = 1;
+        readonly System.Collections.Generic.Dictionary<sf_node, XmlElement> elements = new System.Collections.Generic.Dictionary<sf_node, XmlElement>();
+        readonly System.Collections.Generic.Dictionary<sf_node, double[]> loadedAt = new System.Collections.Generic.Dictionary<sf_node, double[]>();
 
         public sf_node Root { get; private set; }
         /// <summary>Unit code: 0 um, 1 mm, 2 cm, 3 m, 4 km, 10 uin, 11 mil, 12 in, 13 ft, 14 mi.</summary>
@@ -58,6 +60,7 @@ namespace ViewerHost
             SF_NodeType type = e.Name == "assembly" ? SF_NodeType.typeAssembly : SF_NodeType.typePart;
             string guid = e.HasAttribute("id") ? e.GetAttribute("id") : System.Guid.NewGuid().ToString("B");
             sf_node node = new sf_node(e.GetAttribute("name"), type, nextId++, guid, 0);
+            elements.Add(node, e);
             if (e.GetAttribute("hidden") == "true")
                 node.Hide(true);
             if (e.HasAttribute("color"))
@@ -66,6 +69,7 @@ namespace ViewerHost
                 node.SetExtColor((float)c[0], (float)c[1], (float)c[2]);
             }
             double[] at = e.HasAttribute("at") ? Numbers(e.GetAttribute("at")) : new double[3];
+            loadedAt.Add(node, at);
             int element = 0;
             foreach (XmlNode child in e.ChildNodes)
             {
@@ -91,6 +95,18 @@ namespace ViewerHost
                     node.Meshes.Add(mesh);
             }
             return node;
+        }
+
+        /// <summary>Writes the model as it is now: each moved node's <c>at</c> takes its committed move.</summary>
+        public void Save(string fileName)
+        {
+            foreach (System.Collections.Generic.KeyValuePair<sf_node, XmlElement> n in elements)
+            {
+                double[] at = loadedAt[n.Key], move = n.Key.OwnOffset;
+                if (move[0] != 0 || move[1] != 0 || move[2] != 0)
+                    n.Value.SetAttribute("at", string.Format(CultureInfo.InvariantCulture, "{0:R} {1:R} {2:R}", at[0] + move[0], at[1] + move[1], at[2] + move[2]));
+            }
+            Xml.OwnerDocument.Save(fileName);
         }
 
         /// <summary>A &lt;box min max&gt; (12 triangles, outward counter-clockwise) or a

@@ -52,7 +52,10 @@ namespace Pellenix.SpinFirePro
             Documents = new SFDocuments();
             // At start the view shows an untitled empty document (not in Documents).
             ActiveDocument = new SFDocument("Untitled", ViewerHost.Scene.ImporterName, sfDocumentType.sfXViewDocumentType, xview);
+            WatchEdits();
         }
+
+        partial void WatchEdits();
 
         public const int OpenCommandID = 57601;
         public const int SaveCommandID = 57603;

@@ -35,6 +35,8 @@ namespace Pellenix.XView3D
         public event HilightedPartEventHandler HilightedPart;
         /// <summary>For the host window: the scene or positions changed.</summary>
         public event EventHandler SceneChanged;
+        /// <summary>For the host: a move changed the model.</summary>
+        public event EventHandler ModelEdited;
 
         /// <summary>The scene shown now (for the host window and its extensions).</summary>
         public ViewerHost.Scene Scene { get; private set; }
@@ -137,8 +139,10 @@ namespace Pellenix.XView3D
             SceneChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        internal void NodeMoved()
+        internal void NodeMoved(bool edited = false)
         {
+            if (edited)
+                ModelEdited?.Invoke(this, EventArgs.Empty);
             if (!SuspendDrawing)
                 SceneChanged?.Invoke(this, EventArgs.Empty);
         }

@@ -219,20 +219,13 @@ namespace ViewerHost
             sf_node node = (sf_node)t.Tag;
             string text = node.Name;
             if (node.NodeType == SF_NodeType.typePart)
-                text += "  at " + Centre(node);
+                text += "  at " + node.BoxCentre;
             if (node.Hidden)
                 text += "  [hidden]";
             if (t.Text != text)
                 t.Text = text;
             foreach (TreeNode c in t.Nodes)
                 Retitle(c);
-        }
-
-        static string Centre(sf_node node)
-        {
-            SF_Point min = (SF_Point)node.MinPoint, max = (SF_Point)node.MaxPoint;
-            return string.Format(CultureInfo.InvariantCulture, "({0:0.###}, {1:0.###}, {2:0.###})",
-                (min.x + max.x) / 2, (min.y + max.y) / 2, (min.z + max.z) / 2);
         }
 
         /// <summary>Choosing a node in the model tree stands in for clicking it in the 3D view: while

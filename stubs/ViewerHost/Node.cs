@@ -213,6 +213,15 @@ namespace Pellenix.XView3D
         }
 
         public object MinPoint { get { double[] b = Box(false); return new SF_PointClass(b[0], b[1], b[2]); } }
+        /// <summary>The centre of the world box (for the host: positions, camera, section).</summary>
+        internal SF_PointClass BoxCentre
+        {
+            get
+            {
+                double[] lo = Box(false), hi = Box(true);
+                return new SF_PointClass((lo[0] + hi[0]) / 2, (lo[1] + hi[1]) / 2, (lo[2] + hi[2]) / 2);
+            }
+        }
         public object MaxPoint { get { double[] b = Box(true); return new SF_PointClass(b[0], b[1], b[2]); } }
 
         #endregion

@@ -23,8 +23,7 @@ namespace Pellenix.XView3D
         /// the root's box.</summary>
         public SF_Point ViewGetTargetPoint(int viewport)
         {
-            SF_Point min = (SF_Point)root.MinPoint, max = (SF_Point)root.MaxPoint;
-            return CameraPoint("target") ?? new SF_PointClass((min.x + max.x) / 2, (min.y + max.y) / 2, (min.z + max.z) / 2);
+            return CameraPoint("target") ?? root.BoxCentre;
         }
 
         SF_Point CameraPoint(string name)

@@ -50,8 +50,8 @@ namespace Pellenix.XView3D
             }
             else
             {
-                SF_Point min = (SF_Point)root.MinPoint, max = (SF_Point)root.MaxPoint;
-                point = new[] { (min.x + max.x) / 2, (min.y + max.y) / 2, (min.z + max.z) / 2 };
+                SF_PointClass c = root.BoxCentre;
+                point = new[] { c.x, c.y, c.z };
                 normal = new[] { 0.0, 0.0, 1.0 };
             }
             double len = Math.Sqrt(Dot(normal, normal));

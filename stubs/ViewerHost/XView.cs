@@ -107,10 +107,7 @@ namespace Pellenix.XView3D
                 return null;
             picked.GetTriangles(out double[] v, out uint[] t, out double[] normals, out uint[] a4, out uint[] a5, out uint count);
             if (count == 0)
-            {
-                SF_Point min = (SF_Point)picked.MinPoint, max = (SF_Point)picked.MaxPoint;
-                return new SF_PointClass((min.x + max.x) / 2, (min.y + max.y) / 2, (min.z + max.z) / 2);
-            }
+                return picked.BoxCentre;
             double[] c = new double[3];
             for (int k = 0; k < 3; k++)
                 for (int i = 0; i < 3; i++)

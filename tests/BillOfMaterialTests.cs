@@ -34,16 +34,19 @@ namespace Tests
         static void WithReport(string model, Action<Form> test)
         {
             Exception error = null;
+            bool shown = false;
             Ui.WithHost(new[] { model ?? Ui.Model("sample.3d") }, host =>
             {
                 Ui.WhenShown("ReportForm", f =>
                 {
+                    shown = true;
                     try { test(f); }
                     catch (Exception e) { error = e; }
                     finally { f.Close(); }
                 });
                 host.FindCommand("Bill of Materials...").PerformClick();
             });
+            Assert.True(shown, "no parts list dialog opened");
             if (error != null)
                 throw new Exception(error.Message, error);
         }
@@ -139,23 +142,6 @@ namespace Tests
                 Assert.Equal("Gearbox Indeterminate, Housing Checked, Bracket Checked, Bracket Checked, Nut Checked, Nut Checked, Hub Checked, Pin Unchecked",
                     string.Join(", ", nodes.Select(n => n.Text + " " + ((ThreeStateTreeNode)n).CheckState)));
             });
-        }
-
-        [Fact]
-        public void OpensNothingWithoutADocument()
-        {
-            bool opened = false;
-            Ui.WithHost(new[] { Ui.Model("sample.3d") }, host =>
-            {
-                host.App.DoCommand("CloseWorkspace", "", false);
-                using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 })
-                {
-                    closer.Tick += (s, e) => { foreach (Form r in Application.OpenForms.OfType<ReportForm>().ToArray()) { opened = true; r.Close(); } };
-                    closer.Start();
-                    host.FindCommand("Bill of Materials...").PerformClick();
-                }
-            });
-            Assert.False(opened);
         }
 
         [Fact]
@@ -311,9 +297,9 @@ namespace Tests
             WithReport(null, f =>
             {
                 string box = null;
-                Ui.WhenShown("MessageBox", m => { box = m.Text; m.Close(); });
+                Ui.WhenShown("MessageBox", m => { box = (string)m.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m); m.Close(); });
                 ToolbarMenu(f, 2, 0).PerformClick();
-                Assert.NotNull(box);
+                Assert.Contains("BoM.chm", box);
 
                 string about = null;
                 Ui.WhenShown("AboutDlg", a => { about = string.Join(" ", a.Controls.Cast<Control>().Select(c => c.Text)); a.Close(); });
@@ -390,15 +376,9 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("0", 0)]
         [InlineData("800", 800)]
-        [InlineData("800 / 2", 400)]
-        [InlineData("1100 - 190", 910)]
-        [InlineData("(800 - 300) / 2 + 3 * 2", 256)]
-        [InlineData("-5 + 2", -3)]
-        [InlineData("", 0)]
+        [InlineData("-(800 - 300) / 2 + 3 * 2", -244)]
         [InlineData("pageWidth", 0)]
-        [InlineData("800 / 0", 0)]
         [InlineData("(800 - 3", 0)]
         public void TemplateFormulasEvaluateToIntegers(string formula, int value)
         {

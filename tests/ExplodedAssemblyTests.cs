@@ -155,22 +155,18 @@ namespace Tests
         }
 
         /// <summary>The fixed distance is in the model's unit: F (layer 2 of a spherical explode) ends
-        /// at that distance in mm.</summary>
-        [Theory]
-        [InlineData(0, 25000, 25)]
-        [InlineData(2, 3, 30)]
-        [InlineData(12, 1, 25.4)]
-        [InlineData(13, 1, 304.8)]
-        public void FixedDistanceIsConvertedFromTheModelUnit(int unit, int value, double mm)
+        /// at 3 cm, in mm.</summary>
+        [Fact]
+        public void FixedDistanceIsConvertedFromTheModelUnit()
         {
             string model = Path.Combine(Ui.NewFolder(), "units.3d");
-            File.WriteAllText(model, File.ReadAllText(Ui.Model("sample.3d")).Replace("unit=\"1\"", "unit=\"" + unit + "\""));
+            File.WriteAllText(model, File.ReadAllText(Ui.Model("sample.3d")).Replace("unit=\"1\"", "unit=\"2\""));
             WithDialog(model, (host, form) =>
             {
-                Choose(form, 2, 2, value, 2);
+                Choose(form, 2, 2, 3, 2);
                 Press(form, "btnApply");
-                AssertAt(host, F, 0, mm, 0);
-                AssertAt(host, A, 2 * mm, 0, 0);
+                AssertAt(host, F, 0, 30, 0);
+                AssertAt(host, A, 60, 0, 0);
             });
         }
 

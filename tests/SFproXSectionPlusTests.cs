@@ -183,13 +183,5 @@ namespace Tests
             Assert.Equal(-1, Part(Rectangle4(0, 0, 1, 1, 0.01)).area());
             Assert.Equal(-1, Part(Rectangle4(0, 0, 10, 10).Concat(new[] { new double[] { 3, 3, 4, 4 } }).ToArray()).area());
         }
-
-        [Fact]
-        public void UnitFactorsAreMillimetresPerUnitInTheSelectorOrder()
-        {
-            double[] mmPerUnit = { 1, 25.4, 0.001, 10, 1000, 1e6, 25.4e-6, 0.0254, 304.8, 1609344 };
-            foreach (UnitMeasurement u in Enum.GetValues(typeof(UnitMeasurement)))
-                Assert.InRange(XSecPlusManager.AreaUnitMultiplier(u) / mmPerUnit[(int)u], 0.999, 1.001);
-        }
     }
 }

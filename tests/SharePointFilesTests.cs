@@ -132,8 +132,13 @@ namespace Tests
         static void OpenAndEdit(DesignSharePageContent panel, string row)
         {
             DoubleClick(panel, row);
+            MoveHub(panel, 5);
+        }
+
+        static void MoveHub(DesignSharePageContent panel, double z)
+        {
             Pellenix.XView3D.ISF_Node hub = Host(panel).App.XView.SceneGetSFNodeFromID("{00000007-0000-4000-8000-000000000007}", 0);
-            hub.RelTranslate(0, 0, 5, null);
+            hub.RelTranslate(0, 0, z, null);
             hub.CommitTransformation();
         }
 
@@ -362,7 +367,7 @@ namespace Tests
         }
 
         /// <summary>A save or close of the host's workspace offers to store the file; the change
-        /// stays to be stored until a store succeeds.</summary>
+        /// stays to be stored until a store succeeds, and a saved move back is stored too.</summary>
         [Fact]
         public void StoreBackIsOfferedUntilTheChangeIsStored()
         {
@@ -384,8 +389,18 @@ namespace Tests
 
                 HoldFile(server, "gearbox.3d", null);
                 Answer("Store SharePoint Files", "Yes");
-                HostCommand(panel, "Close");
+                HostCommand(panel, "Save");
                 Assert.True(Edited(server, "gearbox.3d"));
+                Assert.False(Field<bool>(panel, "isFileModified"));
+
+                // The Hub moved back and saved: the file that the close stores has it at its loaded place.
+                MoveHub(panel, -5);
+                Answer("Store SharePoint Files", "No");
+                HostCommand(panel, "Save");
+                Answer("Store SharePoint Files", "Yes");
+                HostCommand(panel, "Close");
+                Assert.False(Edited(server, "gearbox.3d"));
+                Assert.Contains("at=\"0 0 0\"", File.ReadAllText(Local(server, "sites/team/Docs/gearbox.3d")));
                 Assert.False(Field<bool>(panel, "isFileModified"));
                 Assert.Null(Field<DownloadStruct[]>(panel, "openWorkspace"));
             });

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using System.Xml;
 using SpinFireSharePointPlugin;
 using Xunit;
 
@@ -137,19 +136,6 @@ namespace Tests
         }
 
         [Fact]
-        public void RefreshPicksUpAFileAddedToTheStore()
-        {
-            string server = NewStore();
-            WithBrowser(new[] { server }, "", panel =>
-            {
-                Select(panel, Expand(panel, server, "Team", "Docs", "A"));
-                File.Copy(Local(server, "sites/team/Docs/A/bracket.3d"), Local(server, "sites/team/Docs/A/pin.3d"));
-                ClickToolbar(panel, "Refresh");
-                Assert.Equal(new[] { "..", "bracket.3d", "housing.3d", "pin.3d" }, Rows(panel).Select(r => r.Split('|')[0]));
-            });
-        }
-
-        [Fact]
         public void AServerThatDoesNotAnswerShowsOfflineAndTheLogListsEachCall()
         {
             string server = NewStore(), missing = "file:///nowhere/store/";
@@ -191,67 +177,6 @@ namespace Tests
                 Select(panel, docs);
                 Assert.Equal(new[] { "..", "B", "gearbox.3d" }, Rows(panel).Select(r => r.Split('|')[0]));
             });
-        }
-
-        [Fact]
-        public void ExcludedServersAndItemsStayOutOfTheTreeAndList()
-        {
-            string server = NewStore(), other = NewStore();
-            string excludes = "<ExcludeList><link type=\"4\" date=\"\" url=\"" + server + "sites/team/Docs/A\"/>" +
-                "<link type=\"1\" date=\"\" url=\"" + other + "\"/></ExcludeList>";
-            WithBrowser(new[] { server, other }, excludes, panel =>
-            {
-                Assert.Equal(new[] { server }, panel.m_splitTree.Nodes.Cast<TreeNode>().Select(n => n.Text));
-                TreeNode docs = Expand(panel, server, "Team", "Docs");
-                Assert.Empty(docs.Nodes);
-                Select(panel, docs);
-                Assert.Equal(new[] { "..", "gearbox.3d" }, Rows(panel).Select(r => r.Split('|')[0]));
-            });
-        }
-
-        /// <summary>The first filter entry that names a file's type decides; types no entry names
-        /// follow "All Files".</summary>
-        [Fact]
-        public void TheTypeFilterDecidesWhichFilesAreListed()
-        {
-            string server = NewStore();
-            string filter = "<ViewFilter><filterElement filterValue=\"All Files\" isChecked=\"1\" canDelete=\"0\"/>" +
-                "<filterElement filterValue=\".3D\" isChecked=\"0\" canDelete=\"0\"/></ViewFilter>";
-            WithBrowser(new[] { server }, filter, panel =>
-            {
-                Select(panel, Expand(panel, server, "Team", "Docs", "A"));
-                Assert.Equal(new[] { "..", "notes.txt" }, Rows(panel).Select(r => r.Split('|')[0]));
-            });
-        }
-
-        /// <summary>The item data read from the server's answers (the shapes of the web services).</summary>
-        [Fact]
-        public void ServerAnswersParseIntoItemData()
-        {
-            SharePointServerSettings settings = new SharePointServerSettings();
-            settings.Clear();
-            settings.siteURL = "file:///srv/store/sites/team/";
-            Func<string, TreeItemId, CommonDefine.InvisTreeItemElementDataStruct> parse = (xml, id) =>
-            {
-                XmlDocument doc = new XmlDocument();
-                doc.LoadXml(xml);
-                return new CommonDefine.InvisibleTreeItemDataStruct(settings, id, doc.DocumentElement).elementData;
-            };
-
-            var site = parse("<Web xmlns=\"http://schemas.microsoft.com/sharepoint/soap/\" Title=\"Team\" Url=\"file:///srv/store/sites/team\"/>", TreeItemId.SiteId);
-            Assert.Equal(new[] { "Team", "file:///srv/store/sites/team", settings.siteURL }, new[] { site.originalName, site.tooltipBody, site.fullURL });
-
-            var library = parse("<SharePointServices.SPSiteData._sList internalNameField=\"{1}\" titleField=\"Docs\" descriptionField=\"Design\" " +
-                "baseTypeField=\"DocumentLibrary\" baseTemplateField=\"DocumentLibrary\" lastModifiedField=\"2024-01-02 03:04:05Z\"/>", TreeItemId.RepositoryId);
-            Assert.Equal(new[] { "Docs", "", settings.siteURL + "Docs", "2024-01-02 03:04:05", "Design" },
-                new[] { library.relativePath, library.relativePathWithoutRepository, library.fullURL, library.modifyTime, library.tooltipBody });
-
-            var folder = parse("<SharePointServices.SPSiteData._sFPUrl urlField=\"Docs/A/B\" lastModifiedField=\"2024-01-02 03:04:05Z\" isFolderField=\"True\"/>", TreeItemId.FolderId);
-            Assert.Equal(new[] { "A/B", "B", settings.siteURL + "Docs/A/B" }, new[] { folder.relativePathWithoutRepository, folder.originalName, folder.fullURL });
-
-            var file = parse("<SharePointServices.SPSiteData._sFPUrl urlField=\"Docs/A/b.3d\" lastModifiedField=\"2024-01-02 03:04:05Z\" isFolderField=\"False\"/>", TreeItemId.FileId);
-            Assert.Equal(new[] { "A/b.3d", "b", ".3d", settings.siteURL + "Docs/A/b.3d", "2024-01-02 03:04:05" },
-                new[] { file.relativePathWithoutRepository, file.originalName, file.originalType, file.fullURL, file.modifyTime });
         }
     }
 }

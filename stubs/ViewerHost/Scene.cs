@@ -97,13 +97,14 @@ namespace ViewerHost
             return node;
         }
 
-        /// <summary>Writes the model as it is now: each moved node's <c>at</c> takes its committed move.</summary>
+        /// <summary>Writes the model as it is now: each node's <c>at</c> takes its current place (loaded place plus
+        /// committed move); a node that never moved and had no <c>at</c> stays without one.</summary>
         public void Save(string fileName)
         {
             foreach (System.Collections.Generic.KeyValuePair<sf_node, XmlElement> n in elements)
             {
                 double[] at = loadedAt[n.Key], move = n.Key.OwnOffset;
-                if (move[0] != 0 || move[1] != 0 || move[2] != 0)
+                if (move[0] != 0 || move[1] != 0 || move[2] != 0 || n.Value.HasAttribute("at"))
                     n.Value.SetAttribute("at", string.Format(CultureInfo.InvariantCulture, "{0:R} {1:R} {2:R}", at[0] + move[0], at[1] + move[1], at[2] + move[2]));
             }
             Xml.OwnerDocument.Save(fileName);

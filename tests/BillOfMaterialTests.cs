@@ -297,7 +297,7 @@ namespace Tests
             WithReport(null, f =>
             {
                 string box = null;
-                Ui.WhenShown("MessageBox", m => { box = (string)m.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m); m.Close(); });
+                Ui.WhenShown("MessageBox", m => { box = Ui.MessageText(m); m.Close(); });
                 ToolbarMenu(f, 2, 0).PerformClick();
                 Assert.Contains("BoM.chm", box);
 

@@ -106,12 +106,6 @@ namespace Tests
                 .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0) });
         }
 
-        /// <summary>The text of a message box (Mono's box draws it from a field).</summary>
-        static string Message(Form box)
-        {
-            return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-        }
-
         static void Pick(HostForm host, string name)
         {
             host.ChooseNode(host.TreeNodeOf(name));
@@ -292,7 +286,7 @@ namespace Tests
                 Get<RadioButton>(form, "rbtnSelectParts").PerformClick();
                 Ui.Find<ExplodedAssembly.ThreeStateTreeView>(form).SelectedNodes = new ArrayList { Node(form, "Hub") };
                 string shown = null;
-                Ui.WhenShown("Exploded Assembly Plug-in", f => { shown = Message(f); f.Close(); });
+                Ui.WhenShown("Exploded Assembly Plug-in", f => { shown = Ui.MessageText(f); f.Close(); });
                 Press(form, "btnApply");
                 Assert.Contains("Nothing has been moved.", shown);
                 AssertAt(host, E, 0, 0, 0);
@@ -308,7 +302,7 @@ namespace Tests
             {
                 ToolStripDropDownButton help = Ui.Find<ToolStrip>(form).Items.OfType<ToolStripDropDownButton>().Single();
                 string shown = null;
-                Ui.WhenShown("Error opening Help file", f => { shown = Message(f); f.Close(); });
+                Ui.WhenShown("Error opening Help file", f => { shown = Ui.MessageText(f); f.Close(); });
                 help.DropDownItems[0].PerformClick();
                 Assert.Contains("Exploded Assembly.chm", shown);
                 bool about = false;

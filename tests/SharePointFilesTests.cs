@@ -148,7 +148,7 @@ namespace Tests
         public void CreateFolderMakesItInTheSelectedFolderAndAnEmptyNameIsRefused()
         {
             string server = NewStore();
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 TreeNode docs = OpenDocs(panel, server);
                 SelectRows(panel, "A");
@@ -176,7 +176,7 @@ namespace Tests
             Directory.CreateDirectory(Local(server, "sites/team/Docs/Sub"));
             File.WriteAllText(Local(server, "sites/team/Docs/Sub/s.3d"), "s");
             HoldFile(server, "Sub/s.3d", "designer");
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 OpenDocs(panel, server, "A");
                 SelectRows(panel, "bracket.3d");
@@ -203,7 +203,7 @@ namespace Tests
             string server = NewStore();
             Directory.CreateDirectory(Local(server, "sites/team/Docs/Old/Sub"));
             File.WriteAllText(Local(server, "sites/team/Docs/Old/Sub/x.3d"), "x");
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 OpenDocs(panel, server);
                 SelectRows(panel, "Old", "gearbox.3d");
@@ -227,7 +227,7 @@ namespace Tests
             File.WriteAllBytes(Path.Combine(src, "big.3d"), big);
             File.WriteAllText(Path.Combine(src, "two.txt"), "two");
             File.WriteAllText(Path.Combine(src, "sub", "deep", "three.3d"), "three");
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 OpenDocs(panel, server);
                 SelectRows(panel, "A");
@@ -250,7 +250,7 @@ namespace Tests
             string server = NewStore(), files = Ui.NewFolder(), tree = Ui.NewFolder();
             Directory.CreateDirectory(Local(server, "sites/team/Docs/A/Sub"));
             File.WriteAllText(Local(server, "sites/team/Docs/A/Sub/deep.3d"), "deep");
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 TreeNode docs = OpenDocs(panel, server);
                 SelectRows(panel, "gearbox.3d");
@@ -270,7 +270,7 @@ namespace Tests
         public void CheckOutTakesAFreeFileUndoGivesItBackAndAFileHeldByAnotherIsRefused()
         {
             string server = NewStore();
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 OpenDocs(panel, server, "A");
                 SelectRows(panel, "bracket.3d");
@@ -293,7 +293,7 @@ namespace Tests
         {
             string server = NewStore();
             HoldFile(server, "A/bracket.3d", "designer");
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 OpenDocs(panel, server, "A");
                 SelectRows(panel, "bracket.3d");
@@ -311,7 +311,7 @@ namespace Tests
         public void OpenBringsTheFileIntoTheHostWhoseSharePointCommandsFollowItsCheckOut()
         {
             string server = NewStore();
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 HostForm host = Host(panel);
                 OpenDocs(panel, server);
@@ -353,7 +353,7 @@ namespace Tests
         {
             string server = NewStore();
             HoldFile(server, "gearbox.3d", "designer");
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 OpenDocs(panel, server);
                 OpenAndEdit(panel, "gearbox.3d");
@@ -372,7 +372,7 @@ namespace Tests
         public void StoreBackIsOfferedUntilTheChangeIsStored()
         {
             string server = NewStore();
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 OpenDocs(panel, server);
                 OpenAndEdit(panel, "gearbox.3d");
@@ -412,7 +412,7 @@ namespace Tests
         {
             string server = NewStore();
             HoldFile(server, "A/bracket.3d", "designer");
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 OpenDocs(panel, server, "A");
                 Func<string> offered = () => string.Join(", ", new[] { DesignSharePageContent.ToolBarButtonId.RenameId, DesignSharePageContent.ToolBarButtonId.DeleteId,
@@ -438,7 +438,7 @@ namespace Tests
             string server = NewStore(), src = Ui.NewFolder();
             File.WriteAllText(Path.Combine(src, "housing.3d"), "mine");
             File.WriteAllText(Path.Combine(src, "later.3d"), "later");
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 OpenDocs(panel, server);
                 SelectRows(panel, "A");
@@ -457,7 +457,7 @@ namespace Tests
         public void AFailedDownloadLeavesNoFileAndOpensNothing()
         {
             string server = NewStore(), dir = Ui.NewFolder();
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 OpenDocs(panel, server);
                 File.Delete(Local(server, "sites/team/Docs/gearbox.3d"));

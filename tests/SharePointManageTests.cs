@@ -60,8 +60,6 @@ namespace Tests
             return timer;
         }
 
-        static string BoxText(Form box) { return (string)box.GetType().GetField("msgbox_text", Private).GetValue(box); }
-
         /// <summary>Fills the server settings dialog that opens next and presses OK; then answers the
         /// server check, noting its verdict.</summary>
         static System.Windows.Forms.Timer EditServer(string url, string user, string password, bool hide, List<string> notes)
@@ -92,7 +90,7 @@ namespace Tests
         public void ConnectionsAreAddedEditedAndRemovedThenStoredAndTheTreeFollows()
         {
             string server = NewStore(), second = NewStore();
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 List<string> checks = new List<string>();
                 Ui.WhenShown("ServerSettingsListDialog", list =>
@@ -129,19 +127,19 @@ namespace Tests
         public void AMalformedURLAFailedCheckAndADuplicateAreRefused()
         {
             string server = NewStore();
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 List<string> notes = new List<string>();
                 Ui.WhenShown("ServerSettingsListDialog", list =>
                 {
                     System.Windows.Forms.Timer check = EditServer("not a url", "designer", "design", true, notes);
-                    Answer("MessageBoxForm", "OK", f => notes.Add(BoxText(f)));
+                    Answer("MessageBoxForm", "OK", f => notes.Add(Ui.MessageText(f)));
                     Click(list, "Add");
                     check.Dispose();
                     EditServer(server, "designer", "wrong", true, notes);
                     Click(list, "Add");
                     EditServer(server, "designer", "design", true, notes);
-                    Answer("MessageBoxForm", "OK", f => notes.Add(BoxText(f)));
+                    Answer("MessageBoxForm", "OK", f => notes.Add(Ui.MessageText(f)));
                     Click(list, "Add");
                     Assert.Equal(new[] { server }, Ui.Find<CheckedListBox>(list).Items.Cast<string>());
                     Click(list, "Close");
@@ -160,7 +158,7 @@ namespace Tests
         {
             string server = NewStore();
             Directory.CreateDirectory(Local(server, "sites/team/Docs/AB"));
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 Select(panel, Expand(panel, server, "Team", "Docs", "A"));
                 ClickMenu(panel, ButtonId.ManageId, "Exclude Folder");
@@ -192,7 +190,7 @@ namespace Tests
         public void AnExcludedServerLeavesTheTreeAndCleaningTheListBringsItBack()
         {
             string server = NewStore();
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 Select(panel, panel.m_splitTree.Nodes[0]);
                 ClickMenu(panel, ButtonId.ManageId, "Exclude Server");
@@ -209,7 +207,7 @@ namespace Tests
         public void TheViewFilterTicksFileTypesOnAndOffAndIsStored()
         {
             string server = NewStore();
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 Select(panel, Expand(panel, server, "Team", "Docs", "A"));
                 Assert.Equal(new[] { "..", "bracket.3d", "housing.3d" }, RowNames(panel));
@@ -225,7 +223,7 @@ namespace Tests
         public void SelectAllSelectsEveryRowButTheParent()
         {
             string server = NewStore();
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 Select(panel, Expand(panel, server, "Team", "Docs", "A"));
                 ClickMenu(panel, ButtonId.OrganizeId, "Select all");
@@ -237,7 +235,7 @@ namespace Tests
         public void SearchSelectsTheRowsWhoseNamesHoldTheText()
         {
             string server = NewStore();
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 Select(panel, Expand(panel, server, "Team", "Docs", "A"));
                 ClickMenu(panel, ButtonId.OrganizeId, "Search");
@@ -255,7 +253,7 @@ namespace Tests
         [Fact]
         public void TheCommunicationLogHidesAndShows()
         {
-            WithBrowser(new[] { NewStore() }, "", panel =>
+            WithBrowser(new[] { NewStore() }, panel =>
             {
                 ClickMenu(panel, ButtonId.OrganizeId, "Communicate Logs");
                 Assert.False(panel.logsListView.Visible);
@@ -294,7 +292,7 @@ namespace Tests
         public void PropertiesShowEachKindOfItem()
         {
             string server = NewStore();
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 string team = server + "sites/team/";
                 TreeNode a = Expand(panel, server, "Team", "Docs", "A");
@@ -331,10 +329,10 @@ namespace Tests
         [Fact]
         public void HelpSaysThereIsNoHelpFileAndAboutOpens()
         {
-            WithBrowser(new[] { NewStore() }, "", panel =>
+            WithBrowser(new[] { NewStore() }, panel =>
             {
                 string error = null, about = null;
-                Answer("MessageBoxForm", "OK", f => error = f.Text + ": " + BoxText(f));
+                Answer("MessageBoxForm", "OK", f => error = f.Text + ": " + Ui.MessageText(f));
                 ClickMenu(panel, ButtonId.HelpId, "Help");
                 Assert.StartsWith("Error opening Help file: Unable to retrieve help file", error);
                 Assert.EndsWith("DesignShare.chm", error);

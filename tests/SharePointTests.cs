@@ -30,13 +30,13 @@ namespace Tests
 
         internal static string Local(string serverUrl, string path) { return new Uri(serverUrl + path).LocalPath; }
 
-        /// <summary>Starts the host with a profile of these servers (user "designer") and the given
-        /// view filter and exclude list, and runs the test on the DesignShare tab's panel.</summary>
-        internal static void WithBrowser(string[] servers, string filterAndExcludes, Action<DesignSharePageContent> test)
+        /// <summary>Starts the host with a profile of these servers (user "designer"), and runs the
+        /// test on the DesignShare tab's panel.</summary>
+        internal static void WithBrowser(string[] servers, Action<DesignSharePageContent> test)
         {
             string profile = "<SharePoint_Profile><ServerList>" + string.Concat(servers.Select(s =>
                 "<Server><ServerURL>" + s + "</ServerURL><Domain/><UserName>designer</UserName><Password>design</Password>" +
-                "<IsHidePassword>true</IsHidePassword><IsChecked>true</IsChecked></Server>")) + "</ServerList>" + filterAndExcludes + "</SharePoint_Profile>";
+                "<IsHidePassword>true</IsHidePassword><IsChecked>true</IsChecked></Server>")) + "</ServerList></SharePoint_Profile>";
             File.WriteAllText(Path.Combine(Application.UserAppDataPath, "SFP_WSS_Profile.Xml"), profile);
             Ui.WithHost(new string[0], host =>
             {
@@ -108,7 +108,7 @@ namespace Tests
         public void TheTabBrowsesTheServerItsSiteLibraryAndFolders()
         {
             string server = NewStore();
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 TreeNode serverNode = panel.m_splitTree.Nodes.Cast<TreeNode>().Single();
                 Assert.Equal(server, serverNode.Text);
@@ -139,7 +139,7 @@ namespace Tests
         public void AServerThatDoesNotAnswerShowsOfflineAndTheLogListsEachCall()
         {
             string server = NewStore(), missing = "file:///nowhere/store/";
-            WithBrowser(new[] { server, missing }, "", panel =>
+            WithBrowser(new[] { server, missing }, panel =>
             {
                 TreeNode[] servers = panel.m_splitTree.Nodes.Cast<TreeNode>().OrderBy(n => n.Text == missing).ToArray();
                 Assert.Equal(new[] { (int)TreeImageId.ServerOnlineId, (int)TreeImageId.ServerOfflineId }, servers.Select(n => n.ImageIndex));
@@ -162,7 +162,7 @@ namespace Tests
         public void RefreshMergesTheServerIntoBothTrees()
         {
             string server = NewStore();
-            WithBrowser(new[] { server }, "", panel =>
+            WithBrowser(new[] { server }, panel =>
             {
                 TreeNode docs = Expand(panel, server, "Team", "Docs");
                 TreeNode team = docs.Parent;

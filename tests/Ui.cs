@@ -99,6 +99,12 @@ namespace Tests
             timer.Start();
         }
 
+        /// <summary>The text of a message box (Mono's box draws it from a field).</summary>
+        public static string MessageText(Form box)
+        {
+            return (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
+        }
+
         /// <summary>The first control of a type that satisfies the test, searched through the form.</summary>
         public static T Find<T>(Control parent, Func<T, bool> test = null) where T : Control
         {

@@ -46,5 +46,15 @@ namespace Tests
         {
             Assert.Null(OpenThroughMenu("1300", null, out string picked));
         }
+
+        [Fact]
+        public void AnUnreadableBuildLeavesOtherCommandsWorking()
+        {
+            Ui.WithHost(new[] { "--build", "none", Ui.Model("sample.3d") }, host =>
+            {
+                host.FindCommand("Close").PerformClick();
+                Assert.Empty(host.App.Documents);
+            });
+        }
     }
 }

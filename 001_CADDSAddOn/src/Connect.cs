@@ -92,21 +92,21 @@ namespace CADDSAddOn
 		}
 		
 		/// <summary>
-		/// The build is read on every command bar click, including clicks that are not this
-		/// add-in's button.
+		/// The build is read only when this add-in's button is clicked.
 		/// </summary>
 		private void spinFireProApp_CommandBarExecute(int ctrlID)
 		{
-			// Check weather the SpinFire version currently installed supports old or new import.
-			RegistryKey sfKey = Registry.LocalMachine.OpenSubKey(@"Software\Pellenix\InstallApps\SpinFire Reader", false);
-			// The build is stored as a string, so it is converted before the version checks. A
-			// missing key or value, or text that is not a number, makes this handler fail before
-			// any dialog is shown.
-			string strValue = (string)sfKey.GetValue("build");
-			Int32 val = Convert.ToInt32(strValue);
-
 			if (ctrlID == button1ID)
 			{
+				// Check weather the SpinFire version currently installed supports old or new import.
+				RegistryKey sfKey = Registry.LocalMachine.OpenSubKey(@"Software\Pellenix\InstallApps\SpinFire Reader", false);
+				// The build is stored as a string, so it is converted before the version checks. A
+				// missing key or value, or text that is not a number, makes this handler fail before
+				// any dialog is shown.
+				string strValue = (string)sfKey.GetValue("build");
+				sfKey.Close();
+				Int32 val = Convert.ToInt32(strValue);
+
 				// Open a CADDS file dialog.
 				OpenFileDialog dlg = new OpenFileDialog();
 				dlg.Filter = "CADDS Files (*_PD)|*_PD|All Files  (*.*)|*.*";
@@ -134,11 +134,16 @@ namespace CADDSAddOn
 						importmanager2 = new Pellenix.IM2.ImportManager2Class();
 						// CADDS
 						importmanager2.AddImporterExtension("CADDS", ".*");
-						spinfireProApp.Open(fileName, "CADDS");
-						// The wildcard extension registration is meant to last only for this one
-						// Open call, so it is removed right after; if Open throws, this line is
-						// skipped and the registration stays.
-						importmanager2.RemoveImporterExtension("CADDS", ".*");
+						try
+						{
+							spinfireProApp.Open(fileName, "CADDS");
+						}
+						finally
+						{
+							// The wildcard extension registration lasts only for this one Open
+							// call, so it is removed right after, also when Open throws.
+							importmanager2.RemoveImporterExtension("CADDS", ".*");
+						}
 					}
 				}
 			}

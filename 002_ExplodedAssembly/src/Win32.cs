@@ -14,7 +14,7 @@ namespace ExplodedAssembly
       /// Mirrors the native TVHITTESTINFO: a POINT (two ints, like System.Drawing.Point), the UINT
       /// hit flags and the HTREEITEM.
       /// </summary>
-      [StructLayout(LayoutKind.Sequential,Pack=1)]
+      [StructLayout(LayoutKind.Sequential)]
       internal struct TV_HITTESTINFO
       {
          public Point pt; 

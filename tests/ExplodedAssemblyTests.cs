@@ -164,6 +164,19 @@ namespace Tests
             });
         }
 
+        /// <summary>ViewUndoCell shows the explode that Undo would take back, and steps nothing.</summary>
+        [Fact]
+        public void ViewUndoCellPeeksAtTheNextUndo()
+        {
+            ExplodeUndoRedoProcessor history = new ExplodeUndoRedoProcessor();
+            ExplodeArray first = new ExplodeArray(), second = new ExplodeArray();
+            history.Push(first);
+            Assert.Same(first, history.ViewUndoCell());
+            history.Push(second);
+            Assert.Same(second, history.ViewUndoCell());
+            Assert.Same(second, history.Undo());
+        }
+
         [Fact]
         public void UndoAndRedoRestoreAndRepeatTheExplode()
         {

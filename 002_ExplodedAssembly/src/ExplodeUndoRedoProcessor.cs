@@ -68,8 +68,8 @@ namespace ExplodedAssembly
 		{
 			if (canUndo() == false) return null;
 			
-			// Peeks at the entry below the one Undo would return. With pos 3 it reads index 1.
-			return selHistoryArray[posHistoryIndex - 2] as ExplodeArray;            
+			// Peeks at the entry Undo would return, without stepping back. With pos 3 it reads index 2.
+			return selHistoryArray[posHistoryIndex - 1] as ExplodeArray;            
 		}
 
 		public ExplodeArray Redo()

@@ -8,6 +8,7 @@ using ExplodedAssembly;
 using Pellenix.XView3D;
 using ViewerHost;
 using Xunit;
+using ThreeStateTreeNode = Pellenix.SpinFire.BillOfMaterial.Components.ThreeStateTreeNode;
 
 namespace Tests
 {
@@ -288,6 +289,23 @@ namespace Tests
                 Choose(form, 2, 0, 1, 2);
                 Press(form, "btnApply");
                 AssertAll(host, new double[] { 50, 0, 0, -50, 0, 0, 0, 0, 60, 0, 0, -60, 0, 0, 0, 0, 80, 0 });
+            });
+        }
+
+        /// <summary>A parent is checked only when every child is: a mixed child keeps it mixed.</summary>
+        [Fact]
+        public void AParentWithAMixedChildStaysMixed()
+        {
+            WithDialog(null, (host, form) =>
+            {
+                ExplodedAssembly.ThreeStateTreeView tree = Ui.Find<ExplodedAssembly.ThreeStateTreeView>(form);
+                TreeNode root = tree.Nodes[0];
+                tree.Toggle(Node(form, "Bracket"), TreeViewAction.Unknown);
+                foreach (TreeNode n in root.Nodes)
+                    if (n.Text != "Housing")
+                        tree.Toggle(n, TreeViewAction.Unknown);
+                Assert.Equal(CheckState.Indeterminate, ((ThreeStateTreeNode)Node(form, "Housing")).CheckState);
+                Assert.Equal(CheckState.Indeterminate, ((ThreeStateTreeNode)root).CheckState);
             });
         }
 

@@ -142,11 +142,12 @@ namespace ExplodedAssembly
             // after it are ignored.
             break;
          }
-         if (subNode.CheckState == CheckState.Unchecked)
+         // An indeterminate child counts as both, so its parent stays indeterminate.
+         if (subNode.CheckState != CheckState.Checked)
          {
             hasUncheckedSibling = true;
          }
-         else if (subNode.CheckState == CheckState.Checked)
+         if (subNode.CheckState != CheckState.Unchecked)
          {
             hasCheckedSibling = true;
          }

@@ -267,9 +267,14 @@ namespace Tests
                 Assert.Equal("0", count.Text);
                 Assert.False(Get<Button>(form, "btnApply").Enabled);
 
+                int clicks = 0;
+                tree.MouseClick += (s, e) => clicks++;
                 Click(form, Node(form, "Housing"));
                 Assert.Equal("1", count.Text);
-                tree.SelectedNodes = new ArrayList { Node(form, "Housing"), Node(form, "Hub") };
+                Assert.Equal(1, clicks);
+                ArrayList selection = tree.SelectedNodes;
+                selection.Add(Node(form, "Hub"));
+                tree.SelectedNodes = selection;
                 Assert.Equal("2", count.Text);
                 Press(form, "btnEntityBack");
                 Assert.Equal(new[] { "Housing" }, tree.SelectedNodes.Cast<TreeNode>().Select(n => n.Text));

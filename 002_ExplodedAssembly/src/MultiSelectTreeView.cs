@@ -36,7 +36,7 @@ namespace ExplodedAssembly
 		{
 			get{ return _selectedNodes;}
 			set{
-				_selectedNodes.Clear(); 
+				if (value != _selectedNodes) _selectedNodes.Clear(); 
 				_selectedNodes = value; 
 				RefreshSelection(this.Nodes);
 			}
@@ -201,7 +201,7 @@ namespace ExplodedAssembly
 				return;
 			}
 
-			base.OnMouseDown(e);	
+			base.OnMouseClick(e);	
 		}
 		#endregion
 

@@ -313,6 +313,7 @@ namespace ExplodedAssembly
             TopMost = false;
             AboutDlg aboutdlg = new AboutDlg();
             aboutdlg.ShowDialog();
+            aboutdlg.Dispose();
             TopMost = topMostOld;
 
         }
@@ -330,7 +331,8 @@ namespace ExplodedAssembly
         {
             if (enableProcessChangeEvents)
             {
-                FromUIToSettings();
+                explodedSettings.optionsExploded = (ExplodedOptions)cbExplodeOptions.SelectedIndex;
+                FromSettingsToUI();
             }
 
             switch ((ExplodedOptions)cbExplodeOptions.SelectedIndex)

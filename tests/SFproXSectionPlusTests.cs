@@ -1,9 +1,11 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Threading;
 using System.Windows.Forms;
 using SFproXSectionPlus;
 using Xunit;
@@ -117,6 +119,21 @@ namespace Tests
                 Assert.Equal("70000000.00 micron²", Text(f, "m_areaTxt"));
                 Assert.Equal("62000.00 MICRON", Text(f, "m_lengthText"));
             });
+        }
+
+        [Fact]
+        public void AreasAreTheSameUnderACommaDecimalCulture()
+        {
+            CultureInfo before = null;
+            Ui.Run(() => { before = Thread.CurrentThread.CurrentCulture; Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE"); });
+            try
+            {
+                WithDialog(f => Assert.Equal(new[] { "70,00 millimeters²", "78,41 millimeters²", "N/A" }, Column(f, 1)));
+            }
+            finally
+            {
+                Ui.Run(() => Thread.CurrentThread.CurrentCulture = before);
+            }
         }
 
         [Fact]

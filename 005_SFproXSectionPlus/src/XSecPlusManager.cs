@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 
@@ -101,12 +102,12 @@ namespace SFproXSectionPlus
                     foreach (XmlNode segmentNode in segmentNodeList)
                     {
                         string[] vals = segmentNode.InnerText.Split(' ');
-                        // double.Parse uses the current culture, so the decimal separator in the
-                        // file must match it.
-                        double x1 = double.Parse(vals[0]);
-                        double y1 = double.Parse(vals[1]);
-                        double x2 = double.Parse(vals[2]);
-                        double y2 = double.Parse(vals[3]);
+                        // The file writes dot decimals, so the numbers are read in the invariant
+                        // culture whatever the current one is.
+                        double x1 = double.Parse(vals[0], CultureInfo.InvariantCulture);
+                        double y1 = double.Parse(vals[1], CultureInfo.InvariantCulture);
+                        double x2 = double.Parse(vals[2], CultureInfo.InvariantCulture);
+                        double y2 = double.Parse(vals[3], CultureInfo.InvariantCulture);
 
                         // The overall limit grows with every endpoint of every part, while
                         // partLimit covers only this part.

@@ -199,6 +199,11 @@ namespace Tests
             Assert.Equal(1, Part(Rectangle4(0, 0, 1, 1, 0.002)).area(), 2);
             Assert.Equal(-1, Part(Rectangle4(0, 0, 1, 1, 0.01)).area());
             Assert.Equal(-1, Part(Rectangle4(0, 0, 10, 10).Concat(new[] { new double[] { 3, 3, 4, 4 } }).ToArray()).area());
+
+            // An L whose corner is taken first: the chain runs from one end through the corner to the other.
+            XSecPartData l = Part(new double[] { 0, 0, 0, 10 }, new double[] { 0, 0, 10, 0 });
+            Assert.Equal(20, l.length(), 9);
+            Assert.Equal(new PointF(0, 0), l.Polylines.Single().Points[1]);
         }
     }
 }

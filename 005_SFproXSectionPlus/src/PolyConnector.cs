@@ -312,12 +312,15 @@ namespace SFproXSectionPlus
                         //start a new polyline
                         PolyLine newPoly = new PolyLine(start.m_x, start.m_y);
                         followSegment(start, newPoly);
-                        // The chain is followed forward first. Anything joined to the start point
-                        // is then appended to the same polyline, so an open chain seeded mid-way
-                        // ends up out of order.
+                        // The chain is followed forward first. When more is joined to the start
+                        // point, the points so far are reversed so that the start is last, and
+                        // the backward part of an open chain seeded mid-way continues from it.
                         SegmentPoint restart = followPoint(start, newPoly);
                         if (restart != null)
+                        {
+                            newPoly.m_points.Reverse();
                             followSegment(restart, newPoly);
+                        }
 
                         newPoly.cleanup();
 

@@ -119,6 +119,7 @@ namespace Tests
                 Assert.Equal("70000000.00 micron²", Text(f, "m_areaTxt"));
                 Assert.Equal("62000.00 MICRON", Text(f, "m_lengthText"));
             });
+            Assert.Equal(1609344, XSecPlusManager.AreaUnitMultiplier(UnitMeasurement.MILES));
         }
 
         [Fact]

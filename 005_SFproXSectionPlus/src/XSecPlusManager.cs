@@ -132,20 +132,21 @@ namespace SFproXSectionPlus
 
         /// <summary>
         /// Indexed by the numeric value of UnitMeasurement, so the order here must match that
-        /// enum's member order.
+        /// enum's member order. Each value is millimetres per length unit; callers divide a
+        /// length by it once and an area twice.
         /// </summary>
         static protected double[] s_areaMultiplier =
         {
-            1.0, //mm2
-            25.4, //in2
-            0.001, //micron2
-            10.0, //dm2
-            1000.0, //m2
-            1000000.0, //km2
-            0.0000254, //inchs2
-            0.0254, //feet2
-            304.8, //yards2
-            1609000.0 //miles2
+            1.0, //mm
+            25.4, //in
+            0.001, //micron
+            10.0, //cm
+            1000.0, //m
+            1000000.0, //km
+            0.0000254, //microinch
+            0.0254, //mil
+            304.8, //ft
+            1609344.0 //mile
         };
         /// <summary>
         /// An enum value outside 0..9 throws IndexOutOfRangeException.

@@ -70,6 +70,7 @@ namespace SFproXSectionPlus
                 return;
             XSectionPlusDlg xsectionPlusDlg = new XSectionPlusDlg(this.m_currentXV);
             xsectionPlusDlg.ShowDialog();
+            xsectionPlusDlg.Dispose();
         }
 
         protected void m_currentXV_XSectionChanged(int viewID)

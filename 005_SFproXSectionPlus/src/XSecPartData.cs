@@ -170,7 +170,7 @@ namespace SFproXSectionPlus
             public void draw(Graphics gr, Pen linePen, Brush fillBrush, Brush emptyBrush, Pen profilePen)
             {
                 if (!m_polyline.isClosed)
-                    gr.DrawPolygon(profilePen, m_polyline.Points);
+                    gr.DrawLines(profilePen, m_polyline.Points);
                 else
                 {
                     if (fillBrush != null)

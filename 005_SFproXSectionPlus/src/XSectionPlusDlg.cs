@@ -82,7 +82,7 @@ namespace SFproXSectionPlus
         double m_area = -1.0;
         /// <summary>
         /// -1 means no totals have been computed yet; the unit handler leaves the total labels
-        /// alone while these are not positive.
+        /// alone while these are negative.
         /// </summary>
         double m_length = -1.0;
 
@@ -436,6 +436,16 @@ namespace SFproXSectionPlus
 
             g.Flush();
 
+            penGray.Dispose();
+            penRed.Dispose();
+            penBlue.Dispose();
+            penPlum.Dispose();
+            hatchGrayBrush.Dispose();
+            hatchWhiteBrush.Dispose();
+            hatchWhiteSmokeBrush.Dispose();
+            solidWhiteBrush.Dispose();
+            solidTransBlackBrush.Dispose();
+
             m_firstDraw = false;
 
         }
@@ -576,13 +586,13 @@ namespace SFproXSectionPlus
 
 
             // Only updates totals that computeArea has already set.
-            if (m_area > 0)
+            if (m_area >= 0)
             {
                 m_areaTxt.Text = string.Format(s_areaDisplay, m_area / unitScaleFactor / unitScaleFactor, m_unit.ToString().ToLower());
                 m_areaTxt.Refresh();
             }
 
-            if (m_length > 0)
+            if (m_length >= 0)
             {
                 m_lengthText.Text = string.Format(s_lenghDisplay, m_length / unitScaleFactor, m_unit.ToString());
                 m_lengthText.Refresh();

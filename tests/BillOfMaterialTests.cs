@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Pellenix.SpinFire.BillOfMaterial;
 using Pellenix.SpinFire.BillOfMaterial.Components;
@@ -373,6 +374,31 @@ namespace Tests
             {
                 Directory.Delete(Profile);
             }
+        }
+
+        [Fact]
+        public void RowTallerThanAPageTakesAPageOfItsOwn()
+        {
+            Ui.Run(() =>
+            {
+                // A name that wraps to more lines than a page holds, then a short one.
+                ListView list = new ListView();
+                list.Columns.Add(new ColumnHeader { Text = "Name", Tag = new HeaderInfo(0, 1) { Name = "Name" } });
+                foreach (string name in new[] { string.Join(" ", Enumerable.Repeat("Bracket", 2000)), "Nut" })
+                {
+                    ItemInfo info = new ItemInfo(name);
+                    info.AddAttribute("Name", name);
+                    list.Items.Add(new ListViewItem(name) { Tag = info });
+                }
+                TableBlock table = new TableBlock("table", list) { XStringValue = "0", YStringValue = "0", WidthStringValue = "pageWidth", HeightStringValue = "pageHeight" };
+                using (Bitmap bitmap = new Bitmap(1, 1))
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    Task<int> pages = Task.Run(() => table.CalculatePagesForTable(g, new Rectangle(0, 0, 600, 800)));
+                    Assert.True(pages.Wait(TimeSpan.FromSeconds(30)), "the page count does not end");
+                    Assert.Equal(2, pages.Result);
+                }
+            });
         }
 
         [Theory]

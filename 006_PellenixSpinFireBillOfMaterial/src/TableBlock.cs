@@ -146,8 +146,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
             
             int pageCount = 0;
             bool hasMorePages = true;
-            // Each pass starts a fresh page with a header. A single row taller than the free page
-            // height is never printed, so the loop would never end for it.
+            // Each pass starts a fresh page with a header and prints at least one row.
             while (hasMorePages)
             {
                 _tableHeight = 0;
@@ -383,6 +382,10 @@ namespace Pellenix.SpinFire.BillOfMaterial
             }
 
             iInfo.RowHeight = rowHeight;
+            // A row taller than the whole free height is cut to it when it comes first on its page,
+            // so that it still prints and the next page goes on with the next row.
+            if (_tableHeight == _headerHeight)
+                iInfo.RowHeight = Math.Min(rowHeight, _blockArea.Height - _tableHeight);
 
             // If there is still enough space - print current row
             if (_blockArea.Height - _tableHeight >= iInfo.RowHeight)

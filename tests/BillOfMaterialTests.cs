@@ -234,6 +234,14 @@ namespace Tests
                 Assert.Equal("Incorrect File Save Format", box);
                 Assert.False(File.Exists(Path.Combine(dir, "bom.txt")));
             });
+            // A name holding a comma or a quote stays one value.
+            WithReport(Path.Combine(Bin, "data", "bom", "names.3d"), f =>
+            {
+                Control<RadioButton>(f, "_singleLevelRadioButton").Checked = true;
+                Ui.AnswerFileDialog(Path.Combine(dir, "names.csv"));
+                Control<Button>(f, "_buttonSave").PerformClick();
+                Assert.Equal("Number,Name,Quantity\r\n1,\"Bolt, M8\",1\r\n2,\"Pipe 3/4\"\"\",1\r\n", File.ReadAllText(Path.Combine(dir, "names.csv")));
+            });
         }
 
         [Fact]

@@ -1164,12 +1164,12 @@ namespace Pellenix.SpinFire.BillOfMaterial
             if (_listViewPreview.Columns.Count != 0)
             {
                 ColumnHeader header = _listViewPreview.Columns[0];
-                str_b.Append(header.Text);
+                str_b.Append(CsvValue(header.Text));
 
                 for (int subIndex = 1; subIndex < _listViewPreview.Columns.Count; subIndex++)
                 {
                     ColumnHeader headeri = _listViewPreview.Columns[subIndex];
-                    str_b.Append("," + headeri.Text);
+                    str_b.Append("," + CsvValue(headeri.Text));
                 }
             }
 
@@ -1182,7 +1182,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
                     ItemInfo info = (ItemInfo)currentItem.Tag;
                     // The first column is taken from the cell text, so it keeps the list's own
                     // level indentation.
-                    str_b.Append(currentItem.SubItems[0].Text);
+                    str_b.Append(CsvValue(currentItem.SubItems[0].Text));
 
                     for (int subIndex = 1; subIndex < _listViewPreview.Columns.Count; subIndex++)
                     {
@@ -1202,7 +1202,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
                         if (headerInfo.UseLevelOffset && _showAssemblyItemsInList)
                             rescont = new string(' ', info.Level * SingleCsvOffsetLenght) + rescont;
 
-                        str_b.Append("," + rescont);
+                        str_b.Append("," + CsvValue(rescont));
                     }
                 }
 
@@ -1214,6 +1214,14 @@ namespace Pellenix.SpinFire.BillOfMaterial
             cvswriter.Write(str_b);
 
             cvswriter.Close();
+        }
+
+        // A value holding a comma, a quote or a line break is written in quotes, its quotes doubled.
+        private static string CsvValue(string value)
+        {
+            if (string.IsNullOrEmpty(value) || value.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
+                return value;
+            return "\"" + value.Replace("\"", "\"\"") + "\"";
         }
 
         private void SaveAsXml(string filename)

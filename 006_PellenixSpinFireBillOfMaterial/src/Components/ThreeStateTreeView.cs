@@ -446,7 +446,7 @@ namespace Pellenix.SpinFire.BillOfMaterial.Components
         /// The field order must match the native hit test structure, because SendMessage writes its
         /// result into it.
         /// </summary>
-        [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1)]
+        [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential)]
         internal struct TV_HITTESTINFO
         {
             public System.Drawing.Point pt;

@@ -593,7 +593,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
             for (int nodeIndex = siblings.Count - 1; nodeIndex >= 0; nodeIndex--)
             {
                 InvisItemInfo invisInfo = (InvisItemInfo)siblings[nodeIndex].Tag;
-                if (invisInfo._correspondVisibleTreeNode.ToInt32() != 0)
+                if (invisInfo._correspondVisibleTreeNode != IntPtr.Zero)
                 {
                     TreeNode relVisNode = TreeNode.FromHandle(_treeViewAssembly, invisInfo._correspondVisibleTreeNode);
                     ItemInfo refVisItemInfo = (ItemInfo)relVisNode.Tag;

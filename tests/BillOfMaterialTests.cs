@@ -409,6 +409,16 @@ namespace Tests
             });
         }
 
+        [Fact]
+        public void SorterComparesEqualTextsAsEqual()
+        {
+            // With no second key, equal texts compare equal both ways, as does a node with itself.
+            ItemNodeSorter sorter = new ItemNodeSorter { PrimarySortType = "alphabetical", Order = SortOrder.Ascending };
+            TreeNode nut = new TreeNode("Nut") { Tag = new InvisItemInfo() }, otherNut = new TreeNode("Nut") { Tag = new InvisItemInfo() };
+            Assert.Equal(0, sorter.Compare(nut, otherNut));
+            Assert.Equal(0, sorter.Compare(nut, nut));
+        }
+
         [Theory]
         [InlineData("800", 800)]
         [InlineData("-(800 - 300) / 2 + 3 * 2", -244)]

@@ -126,8 +126,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
                     return -compareResult;
                 }
             }
-            // Equal nodes compare as 1 rather than 0 when there is no secondary field.
-            return 1;
+            return 0;
         }
 
         int IComparer.Compare(object x, object y)

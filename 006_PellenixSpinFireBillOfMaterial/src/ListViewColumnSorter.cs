@@ -188,8 +188,8 @@ namespace Pellenix.SpinFire.BillOfMaterial
         private int ParseListItemString(string x)
         {
             // Counts characters after the last '{'; for "ListViewSubItem: {42}" count is 3, and
-            // the substring of length 2 gives "42". Text that is not an integer throws
-            // FormatException.
+            // the substring of length 2 gives "42". Empty text or text that is not an integer
+            // counts as 0.
             int count = 0;
             for (int i = x.Length - 1; i >= 0; i--)
             {
@@ -200,7 +200,9 @@ namespace Pellenix.SpinFire.BillOfMaterial
                 else
                     count++;
             }
-            return (int.Parse(x.Substring(x.Length - count, count - 1)));
+            int value;
+            int.TryParse(x.Substring(x.Length - count, count - 1), out value);
+            return value;
         }
     }
 }

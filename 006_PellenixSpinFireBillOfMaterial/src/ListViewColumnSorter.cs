@@ -22,7 +22,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
         /// <summary>
         /// Specifies the order in which to sort (i.e. 'Ascending').
         /// </summary>
-        public static SortOrder _orderOfSort;
+        public SortOrder _orderOfSort;
 
         /// <summary>
         /// Variable for the SortType of the column
@@ -73,7 +73,6 @@ namespace Pellenix.SpinFire.BillOfMaterial
         /// </summary>
         public SortOrder Order
         {
-            // The order is a static field, so every sorter instance shares it.
             get { return _orderOfSort; }
             set { _orderOfSort = value; }
         }
@@ -127,10 +126,8 @@ namespace Pellenix.SpinFire.BillOfMaterial
                     }
                     else
                     {
-                        string primaryString = listViewX.SubItems[primary].ToString();
-                        string secondaryString = listViewY.SubItems[primary].ToString();
-                        // SubItem.ToString includes the class name and braces around the text, so
-                        // the order follows the text inside the braces.
+                        string primaryString = listViewX.SubItems[primary].Text;
+                        string secondaryString = listViewY.SubItems[primary].Text;
                         compareResult = String.Compare(primaryString, secondaryString, StringComparison.OrdinalIgnoreCase);
                     }
 
@@ -162,8 +159,8 @@ namespace Pellenix.SpinFire.BillOfMaterial
             }
             else
             {
-                string x1 = listViewX.SubItems[_primaryColumn].ToString();
-                string y1 = listViewY.SubItems[_primaryColumn].ToString();
+                string x1 = listViewX.SubItems[_primaryColumn].Text;
+                string y1 = listViewY.SubItems[_primaryColumn].Text;
                 compareResult = String.Compare(x1, y1, StringComparison.OrdinalIgnoreCase);
             }
 
@@ -175,9 +172,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
                     return -compareResult;
             }
 
-            // cannot return 0 as this confuses the comparer and if one of the 
-            // instances you are comparing is the header row, it will freak out.
-            return 1;
+            return 0;
         }
 
         /// <summary>

@@ -385,6 +385,24 @@ namespace Tests
         }
 
         [Fact]
+        public void TreeKeepsItsSelectionOnAClickBelowTheNodesAndWhenTheListIsAssignedBack()
+        {
+            WithReport(null, f =>
+            {
+                XmlSerializedTreeView tree = Ui.Find<XmlSerializedTreeView>(f);
+                ClickTreeNode(f, "Housing");
+                Rectangle last = Nodes(tree.Nodes).Last().Bounds;
+                Invoke(tree, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, last.X, last.Bottom + last.Height, 0));
+                Assert.Equal(new[] { "1|Bracket|2" }, Rows(f));
+
+                System.Collections.ArrayList selection = tree.SelectedNodes;
+                selection.Add(Nodes(tree.Nodes).First(n => n.Text == "Hub"));
+                tree.SelectedNodes = selection;
+                Assert.Equal(new[] { "Housing", "Hub" }, tree.SelectedNodes.Cast<TreeNode>().Select(n => n.Text));
+            });
+        }
+
+        [Fact]
         public void RowTallerThanAPageTakesAPageOfItsOwn()
         {
             Ui.Run(() =>

@@ -24,15 +24,15 @@ namespace Pellenix.SpinFire.BillOfMaterial.Components
         protected TreeNode _lastNode;
 
         /// <summary>
-        /// The setter clears the old list before replacing it, so any caller still holding the
-        /// previous list sees it emptied.
+        /// The setter clears the old list before replacing it with another, so any caller still
+        /// holding the previous list sees it emptied; the same list assigned back is kept.
         /// </summary>
         public ArrayList SelectedNodes
         {
             get { return _selectedNodes;}
             set
             {
-                _selectedNodes.Clear();
+                if (value != _selectedNodes) _selectedNodes.Clear();
                 _selectedNodes = value;
                 RefreshSelection(Nodes);
             }
@@ -159,9 +159,9 @@ namespace Pellenix.SpinFire.BillOfMaterial.Components
                 return;
             }
 
-            // HTinfo.Node is null when the click lands outside any node, and that null is then
-            // stored as the selection or anchor.
+            // A click outside any node leaves the selection and the anchor as they are.
             TreeViewHitTestInfo HTinfo = HitTest(e.X, e.Y);
+            if (HTinfo.Node == null) return;
             //Manage the selection
             if (!Control_Pressed && !Shift_Pressed) SingleClickProcess(HTinfo.Node);
             //Merge

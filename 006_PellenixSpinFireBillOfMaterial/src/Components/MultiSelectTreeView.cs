@@ -98,7 +98,7 @@ namespace Pellenix.SpinFire.BillOfMaterial.Components
                     // the anchor and the range is rebuilt from scratch.
                     _lastNode = _lastNode.NextVisibleNode;
                     AddRangeNodes(_firstNode, _lastNode);
-                    base.OnAfterSelect(new TreeViewEventArgs(null, TreeViewAction.ByMouse));
+                    base.OnAfterSelect(new TreeViewEventArgs(null, TreeViewAction.ByKeyboard));
                     RefreshSelection(Nodes);
                     _lastNode.EnsureVisible();
                 }
@@ -207,7 +207,7 @@ namespace Pellenix.SpinFire.BillOfMaterial.Components
                 return;
             }
             // This is reached only after a plain click has already been processed.
-            base.OnMouseDown(e);
+            base.OnMouseClick(e);
         }
 
 

@@ -78,6 +78,12 @@ namespace Tests
             return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes))).ToArray();
         }
 
+        /// <summary>Each tree node's text and check state.</summary>
+        static string CheckStates(Form f)
+        {
+            return string.Join(", ", Nodes(Ui.Find<XmlSerializedTreeView>(f).Nodes).Select(n => n.Text + " " + ((ThreeStateTreeNode)n).CheckState));
+        }
+
         static void ClickColumn(Form f, string name)
         {
             ListView list = Ui.Find<ListView>(f);
@@ -139,10 +145,11 @@ namespace Tests
                 Assert.Equal("Parts List - sample", f.Text);
                 Assert.Equal(new[] { "1|Bracket|2", "2|Nut|2", "3|Hub|1", "4|Pin|1" }, Rows(f));
                 // Parts are checked unless hidden; the assemblies derive their state from them.
-                TreeNode[] nodes = Nodes(Ui.Find<XmlSerializedTreeView>(f).Nodes);
-                Assert.Equal("Gearbox Indeterminate, Housing Checked, Bracket Checked, Bracket Checked, Nut Checked, Nut Checked, Hub Checked, Pin Unchecked",
-                    string.Join(", ", nodes.Select(n => n.Text + " " + ((ThreeStateTreeNode)n).CheckState)));
+                Assert.Equal("Gearbox Indeterminate, Housing Checked, Bracket Checked, Bracket Checked, Nut Checked, Nut Checked, Hub Checked, Pin Unchecked", CheckStates(f));
             });
+            // A mixed sub-assembly beside a checked part leaves its assembly mixed.
+            WithReport(Path.Combine(Bin, "data", "bom", "checks.3d"), f =>
+                Assert.Equal("Frame Indeterminate, Mid Indeterminate, Sub Indeterminate, A Checked, B Unchecked, C Checked", CheckStates(f)));
         }
 
         [Fact]

@@ -198,6 +198,8 @@ namespace Pellenix.SpinFire.BillOfMaterial.Components
                     hasChecked = true;
                 else if (node.CheckState == CheckState.Checked)
                     isBlend = true;
+                else
+                    return CheckState.Indeterminate;
             }
             if (isBlend && !hasChecked)
                 return CheckState.Checked;

@@ -347,9 +347,9 @@ namespace Pellenix.SpinFire.BillOfMaterial.Components
             {
                 if (vsr == null)
                 {
-                    // Without visual styles the classic mixed-checkbox drawing is used for all
-                    // three images, told apart only by the ButtonState passed.
-                    ControlPaint.DrawMixedCheckBox(g, r, ButtonState.Normal);
+                    // Without visual styles the classic check boxes are drawn: plain for unchecked
+                    // and checked, the mixed one (a grey check) for mixed.
+                    ControlPaint.DrawCheckBox(g, r, ButtonState.Normal);
                 }
                 else
                 {
@@ -366,7 +366,7 @@ namespace Pellenix.SpinFire.BillOfMaterial.Components
             {
                 if (vsr == null)
                 {
-                    ControlPaint.DrawMixedCheckBox(g, r, ButtonState.Checked);
+                    ControlPaint.DrawCheckBox(g, r, ButtonState.Checked);
                 }
                 else
                 {
@@ -382,7 +382,7 @@ namespace Pellenix.SpinFire.BillOfMaterial.Components
             {
                 if (vsr == null)
                 {
-                    ControlPaint.DrawMixedCheckBox(g, r, ButtonState.Pushed);
+                    ControlPaint.DrawMixedCheckBox(g, r, ButtonState.Checked);
                 }
                 else
                 {

@@ -31,13 +31,12 @@ namespace Pellenix.SpinFire.BillOfMaterial
         { 
             get
             {
-                // Reads the registered CodeBase of the COM class; each OpenSubKey returns null
-                // when the key is missing.
-                RegistryKey key = Registry.ClassesRoot;
-                key = key.OpenSubKey("CLSID");
-                key = key.OpenSubKey("{C535C65D-4D17-48A6-9FFB-1CE429733779}");
-                key = key.OpenSubKey("InprocServer32");
+                // Reads the registered CodeBase of the COM class; null when the class is not
+                // registered, so that ModulePath falls back to the application folder.
+                RegistryKey key = Registry.ClassesRoot.OpenSubKey(@"CLSID\{C535C65D-4D17-48A6-9FFB-1CE429733779}\InprocServer32");
+                if (key == null) return null;
                 string fullPath = (string)key.GetValue("CodeBase");
+                key.Close();
 
                 string fileProtocol = "file:///";
 
@@ -55,7 +54,8 @@ namespace Pellenix.SpinFire.BillOfMaterial
             get
             {
                 string pluginPath = Path.GetDirectoryName(ModuleFilePath);
-                // Falls back to the application folder when the registered folder is not on disk.
+                // Falls back to the application folder when the plugin is not registered or the
+                // registered folder is not on disk.
                 if (!Directory.Exists(pluginPath))
                 {
                     return ApplicationPath;

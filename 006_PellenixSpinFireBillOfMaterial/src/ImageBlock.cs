@@ -56,12 +56,11 @@ namespace Pellenix.SpinFire.BillOfMaterial
         /// <param name="pageArea"></param>
         internal override void Print(Graphics g, int currentPage, Rectangle pageArea)
         {
-            // Only the first ".\" is meaningful; every occurrence is replaced with the module
-            // folder.
+            // Only a leading ".\" is meaningful: it is replaced with the module folder.
             Rectangle blockArea = CalculateBlockArea(pageArea);
 
             // get an absolute path to the image...
-            string path = _imageRelativePath.Replace(@".\", StartupPath.ModulePath + '\\');
+            string path = _imageRelativePath.StartsWith(@".\") ? StartupPath.ModulePath + '\\' + _imageRelativePath.Substring(2) : _imageRelativePath;
 
             Image img = null;
             // A missing file leaves the block empty without raising an error.

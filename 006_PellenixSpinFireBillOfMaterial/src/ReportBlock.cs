@@ -273,9 +273,10 @@ namespace Pellenix.SpinFire.BillOfMaterial
             Color returnValue = defaultValue;
             try
             {
-                // An unknown color name does not throw. Color.FromName gives an empty color with
-                // zero components instead of keeping the default.
-                returnValue = Color.FromName(currentNode.Attributes[attributeName].Value);
+                // An unknown color name does not throw: Color.FromName gives a color that is not
+                // a known one, and the default is kept.
+                Color color = Color.FromName(currentNode.Attributes[attributeName].Value);
+                if (color.IsKnownColor) returnValue = color;
             }
             catch (NullReferenceException)
             {
@@ -301,7 +302,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
         }
 
         /// <summary>
-        /// Enum.Parse reports a bad name with ArgumentException, which is not caught here.
+        /// Enum.Parse reports a bad name with ArgumentException; the default is kept then.
         /// </summary>
         protected static Enum UpdateEnumValue(Enum defaultValue, XmlNode currentNode, string attributeName)
         {
@@ -310,7 +311,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
             {
                 returnValue = (Enum) Enum.Parse(defaultValue.GetType(), currentNode.Attributes[attributeName].Value);
             }
-            catch (ArgumentNullException)
+            catch (ArgumentException)
             {
             }
             catch (FormatException)
@@ -340,6 +341,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
             newBlock._yStringValue = _yStringValue;
             newBlock._heightStringValue = _heightStringValue;
             newBlock._widthStringValue = _widthStringValue;
+            newBlock._pen.Dispose();
             newBlock._pen = (Pen) _pen.Clone();
             newBlock._padding = new Padding(_padding.Left, _padding.Top, _padding.Right, _padding.Bottom);
             return newBlock;

@@ -99,9 +99,8 @@ namespace Pellenix.SpinFire.BillOfMaterial
 
         /// <summary>
         /// Runs only once per NewReport; later calls just swap in the new Graphics. Blocks are
-        /// reset before the template is reloaded. On reload ParseBlockCollection clears the
-        /// dictionary without disposing the old blocks, so their pens are only released by the
-        /// garbage collector.
+        /// reset before the template is reloaded. On reload ParseBlockCollection disposes the old
+        /// blocks before it clears the dictionary.
         /// </summary>
         private bool Initialize(Graphics graphics, Rectangle freeArea)
         {
@@ -379,7 +378,12 @@ namespace Pellenix.SpinFire.BillOfMaterial
         {
             // Only the default collection replaces the dictionary. Template collections adjust
             // blocks that already exist.
-            if (true == isDefaulBlock) _defaultPageBlockCollection.Clear();
+            if (true == isDefaulBlock)
+            {
+                foreach (KeyValuePair<string, ReportBlock> pair in _defaultPageBlockCollection)
+                    pair.Value.Dispose();
+                _defaultPageBlockCollection.Clear();
+            }
 
             foreach (XmlNode childNode in collectionNode)
             {
@@ -476,11 +480,9 @@ namespace Pellenix.SpinFire.BillOfMaterial
         private Dictionary<string, ReportBlock> _defaultPageBlockCollection;
 
         /// <summary>
-        /// Static, so the page counter is shared by every ReportPage instance. Initialize resets it
-        /// to zero only on the first Print after NewReport, and two reports printing at once would
-        /// number each other's pages.
+        /// Initialize resets it to zero only on the first Print after NewReport.
         /// </summary>
-        private static int _currentPage;
+        private int _currentPage;
 
         private string _templatesFilename;
         private string _templateName;

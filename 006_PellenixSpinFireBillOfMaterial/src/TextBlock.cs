@@ -203,6 +203,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
                         FontStyle textAlignmentStyle = (FontStyle)UpdateEnumValue(_font.Style, tempNode, STYLE);
                         // Font is immutable, so a new one is built from the merged name, size and
                         // style.
+                        _font.Dispose();
                         _font = new System.Drawing.Font(fontName, fontSize, textAlignmentStyle, GraphicsUnit.Point);
                         break;
                     case BLOCK_FORMAT:
@@ -232,7 +233,9 @@ namespace Pellenix.SpinFire.BillOfMaterial
             newTextBlock._text = _text;
             // Font and format are cloned so the copy can be disposed on its own without affecting
             // this block.
+            newTextBlock._font.Dispose();
             newTextBlock._font = (Font)_font.Clone();
+            newTextBlock._blockFormat.Dispose();
             newTextBlock._blockFormat = (StringFormat)_blockFormat.Clone();
             return newTextBlock;
         }

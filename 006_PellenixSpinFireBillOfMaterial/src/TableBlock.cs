@@ -233,9 +233,9 @@ namespace Pellenix.SpinFire.BillOfMaterial
         }
 
         /// <summary>
-        /// If any columns have ResizePriority 1, each of them takes the whole surplus. Otherwise
-        /// the surplus is shared out evenly, and integer division drops the remainder: 103 spare
-        /// over 4 columns adds 25 to each and leaves 3 unused.
+        /// If any columns have ResizePriority 1, the first of them takes the whole surplus.
+        /// Otherwise the surplus is shared out evenly, and integer division drops the remainder:
+        /// 103 spare over 4 columns adds 25 to each and leaves 3 unused.
         /// </summary>
         bool MakeTableWider(int tableIncrementValue)
         {
@@ -250,7 +250,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
             {
                 HeaderInfo hInfo = column.Tag as HeaderInfo;
                 hInfo.Width = hInfo.MaxWidth;
-                if (hInfo.ResizePriority == 1)
+                if (hInfo.ResizePriority == 1 && isAllColumnsFixed == false)
                 {
                     hInfo.Width = hInfo.Width + tableIncrementValue;
                     isAllColumnsFixed = true;
@@ -280,10 +280,10 @@ namespace Pellenix.SpinFire.BillOfMaterial
             {
                 HeaderInfo hInfo = column.Tag as HeaderInfo;
                 hInfo.Width = hInfo.MaxWidth;
-                // A priority column only takes the whole reduction if it stays at least the
-                // minimum cell width; otherwise the reduction is shared out evenly across all
+                // The first priority column that stays at least the minimum cell width takes the
+                // whole reduction; otherwise the reduction is shared out evenly across all
                 // columns, which can push a column below that minimum.
-                if (hInfo.ResizePriority == 1 && ((hInfo.Width - tableDecrementValue) >= CalculateMinCellWidth()))
+                if (hInfo.ResizePriority == 1 && isAllColumnsFixed == false && ((hInfo.Width - tableDecrementValue) >= CalculateMinCellWidth()))
                 {
                     hInfo.Width = hInfo.Width - tableDecrementValue;
                     isAllColumnsFixed = true;
@@ -321,6 +321,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
                     drawFormat.Alignment = hInfo.HorizontalAlignment;
                     drawFormat.LineAlignment = hInfo.VerticalAlignment;
                     _graphics.DrawString(column.Text, _headerFont, Brushes.Black, headerCellRect, drawFormat);
+                    drawFormat.Dispose();
                     leftPos += width;
                     _graphics.DrawLine(_pen, _blockArea.Left + leftPos, _blockArea.Top, _blockArea.Left + leftPos, _blockArea.Top + _headerHeight);
                 }
@@ -417,6 +418,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
                         drawFormat.LineAlignment = hInfo.VerticalAlignment;
                         string text = iInfo.GetAttributeValue(hInfo.Name);
                         _graphics.DrawString(text, _cellFont, Brushes.Black, cellRect, drawFormat);
+                        drawFormat.Dispose();
 
                         leftPos += hInfo.Width;
                         _graphics.DrawLine(_pen, _blockArea.Left + leftPos, _blockArea.Top + _tableHeight, _blockArea.Left + leftPos, _blockArea.Top + _tableHeight + iInfo.RowHeight);
@@ -492,7 +494,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
                             string fontName = UpdateStringValue(_cellFont.Name, subNode, NAME);
                             float fontSize = UpdateFloatValue(_cellFont.Size, subNode, SIZE);
                             FontStyle fontStyle = (FontStyle)UpdateEnumValue(_cellFont.Style, subNode, STYLE);
-                            // Loading builds new fonts without disposing of the old ones.
+                            _cellFont.Dispose();
                             _cellFont = new Font(fontName, fontSize, fontStyle, GraphicsUnit.Point);
                         }                        
                         break;
@@ -509,6 +511,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
                             string fontName = UpdateStringValue(_headerFont.Name, subNode, NAME);
                             float fontSize = UpdateFloatValue(_headerFont.Size, subNode, SIZE);
                             FontStyle fontStyle = (FontStyle) UpdateEnumValue(_headerFont.Style, subNode, STYLE);
+                            _headerFont.Dispose();
                             _headerFont = new Font(fontName, fontSize, fontStyle, GraphicsUnit.Point);
                         }
                         break;
@@ -532,9 +535,11 @@ namespace Pellenix.SpinFire.BillOfMaterial
             TableBlock tb = (TableBlock)newBlock;
             base.CloneFields(tb);
 
+            tb._cellFont.Dispose();
             tb._cellFont = (Font)_cellFont.Clone();
             tb._cellPadding = new Padding(_cellPadding.Left, _cellPadding.Top, _cellPadding.Right, _cellPadding.Bottom);
             tb._drawHorizontalGrid = _drawHorizontalGrid;
+            tb._headerFont.Dispose();
             tb._headerFont = (Font)_headerFont.Clone();
             tb._headerHeight = _headerHeight;
             tb._levelOffset = _levelOffset;

@@ -1387,6 +1387,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
         {
             AboutDlg aboutdlg = new AboutDlg();
             aboutdlg.ShowDialog();
+            aboutdlg.Dispose();
         }
         #endregion
 

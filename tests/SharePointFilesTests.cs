@@ -341,9 +341,12 @@ namespace Tests
                 ClickToolbar(panel, "Refresh");
                 Assert.Empty(HostCommands(host));
 
-                // A file held by another user is not opened.
+                // A file held by another user is not opened; with no row selected, Open does nothing.
                 Answer("Error File Open", "OK");
                 DoubleClick(panel, "gearbox.3d");
+                Assert.Empty(host.App.Documents);
+                SelectRows(panel);
+                typeof(DesignSharePageContent).GetMethod("ListPopup_OpenEvent", Private).Invoke(panel, new object[] { panel, EventArgs.Empty });
                 Assert.Empty(host.App.Documents);
             });
         }
@@ -387,7 +390,15 @@ namespace Tests
                 Assert.False(Edited(server, "gearbox.3d"));
                 Assert.True(Field<bool>(panel, "isFileModified"));
 
+                // The local copy is gone: the store fails, and is offered again.
                 HoldFile(server, "gearbox.3d", null);
+                ClickToolbar(panel, "Refresh");
+                File.Delete(Field<DownloadStruct[]>(panel, "openWorkspace")[0].destinationFilePath);
+                Answer("Store SharePoint Files", "Yes");
+                HostCommand(panel, "Store Document");
+                Assert.False(Edited(server, "gearbox.3d"));
+                Assert.True(Field<bool>(panel, "isFileModified"));
+
                 Answer("Store SharePoint Files", "Yes");
                 HostCommand(panel, "Save");
                 Assert.True(Edited(server, "gearbox.3d"));

@@ -152,6 +152,46 @@ namespace Tests
             });
         }
 
+        /// <summary>A check cancelled while the server is busy with another call (which holds the
+        /// stand-in's store) runs on after Try Again, and its result shows once the server answers.</summary>
+        [Fact]
+        public void TryAgainAfterACancelledCheckShowsTheResult()
+        {
+            string server = NewStore(), second = NewStore();
+            object busy = typeof(SharePointServices.SharePoint).GetField("storeLock", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            WithBrowser(new[] { server }, panel =>
+            {
+                List<string> notes = new List<string>();
+                Ui.WhenShown("ServerSettingsListDialog", list =>
+                {
+                    EditServer(second, "designer", "design", true, notes).Dispose();
+                    Ui.WhenShown("CheckServerDlg", check =>
+                    {
+                        Thread thread = (Thread)typeof(CheckServerDlg).GetField("checkServThread", Private).GetValue(check);
+                        for (DateTime end = DateTime.Now.AddSeconds(10); (thread.ThreadState & ThreadState.WaitSleepJoin) == 0 && DateTime.Now < end; Thread.Sleep(20)) { }
+                        Click(check, "Cancel");
+                        notes.Add(check.Text);
+                        Click(check, "Try Again");
+                        Monitor.Exit(busy);
+                        Button button = Find(check, "Cancel") ?? Find(check, "OK");
+                        for (DateTime end = DateTime.Now.AddSeconds(10); button.Text != "OK" && DateTime.Now < end; Thread.Sleep(20))
+                            Application.DoEvents();
+                        notes.Add(check.Text);
+                        // OK closes the dialog; a check that hangs needs Cancel, then OK twice.
+                        for (int i = 0; i < 3 && check.DialogResult == DialogResult.None; i++)
+                            button.PerformClick();
+                    });
+                    Monitor.Enter(busy);
+                    Click(list, "Add");
+                    Click(list, "Close");
+                });
+                ClickMenu(panel, ButtonId.ManageId, "Manage SharePoint connections");
+
+                Assert.Equal(new[] { "Server is unaccessible", "Server is accessible" }, notes);
+                Assert.Contains(second, Servers(panel));
+            });
+        }
+
         /// <summary>Exclusion matches the whole URL: the sibling AB stays.</summary>
         [Fact]
         public void AnExcludedFolderLeavesTheTreeAndComesBackWhenRemovedFromTheList()

@@ -205,8 +205,7 @@ namespace SpinFireSharePointPlugin
                 StartCheckServThread(); //Create new thread for Check Server connection and start it                
             }
             else
-                if ((checkServThread.ThreadState == System.Threading.ThreadState.SuspendRequested) ||
-                    (checkServThread.ThreadState == System.Threading.ThreadState.Suspended))
+                if ((checkServThread.ThreadState & (System.Threading.ThreadState.SuspendRequested | System.Threading.ThreadState.Suspended)) != 0)
                 checkServThread.Resume();
 
             processingCheck();

@@ -697,8 +697,8 @@ namespace SpinFireSharePointPlugin
         {
             ListView.SelectedListViewItemCollection items = m_splitList.SelectedItems;
 
-            // Opening works on a single file. A multiple selection does nothing.
-            if (items.Count > 1) return;
+            // Opening works on a single file. No selection or a multiple selection does nothing.
+            if (items.Count == 0 || items.Count > 1) return;
 
             ListViewItem item = items[0];
 

@@ -115,7 +115,15 @@ namespace SpinFireSharePointPlugin
 
         private void UploadFilesThreadBody()
         {
-            FullSize = CalculateFullListSize(UploadList);
+            // A listed file that is missing or cannot be read fails the batch before anything is sent.
+            try
+            {
+                FullSize = CalculateFullListSize(UploadList);
+            }
+            catch (Exception)  {
+                operationIsFail = true;
+                return;
+            }
             FullSizeCompleteProcessing = 0;
             lastFullPercent = 0;
             //

@@ -385,11 +385,13 @@ namespace Tests
 
         /// <summary>The profile's rules: a password shows only for "false", a server is ticked only for
         /// "true", filter flags are "1"/"0", and without a filter the defaults ("All Files" off,
-        /// ".3d" on) come in; what is stored reads back the same.</summary>
+        /// ".3d" on) come in; what is stored reads back the same, its passwords protected (a plain
+        /// one, as written here, reads as it is).</summary>
         [Fact]
         public void TheProfileReadsAndWritesServersFiltersAndExcludes()
         {
-            File.WriteAllText(Path.Combine(Application.UserAppDataPath, "SFP_WSS_Profile.Xml"),
+            string file = Path.Combine(Application.UserAppDataPath, "SFP_WSS_Profile.Xml");
+            File.WriteAllText(file,
                 "<SharePoint_Profile><ServerList><Server><ServerURL>file:///a/</ServerURL><Domain>D</Domain><UserName>u</UserName>" +
                 "<Password>p</Password><IsHidePassword>no</IsHidePassword><IsChecked>yes</IsChecked></Server>" +
                 "<Server><ServerURL>file:///b/</ServerURL><IsHidePassword>false</IsHidePassword><IsChecked>true</IsChecked></Server></ServerList>" +
@@ -405,6 +407,17 @@ namespace Tests
 
             SettingsProfileProcessor.StoreProfile(profile[0], profile[1], profile[2]);
             Assert.Equal(expected, show(LoadProfile()));
+            Assert.DoesNotContain("<Password>p</Password>", File.ReadAllText(file));
+
+            // A profile that cannot be written (another program holds it) says so.
+            string error = null;
+            using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.None))
+                Ui.Run(() =>
+                {
+                    Ui.WhenShown("MessageBoxForm", f => { error = Ui.MessageText(f); f.Close(); });
+                    SettingsProfileProcessor.StoreProfile(profile[0], profile[1], profile[2]);
+                });
+            Assert.StartsWith("The settings could not be stored", error);
         }
     }
 }

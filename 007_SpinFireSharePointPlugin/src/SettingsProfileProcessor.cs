@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Collections;
+using System.Security.Cryptography;
+using System.Text;
 using System.Xml;
 using System.Windows.Forms;
 
@@ -57,7 +59,8 @@ namespace SpinFireSharePointPlugin
 					userNameNode.InnerText = serverSettings.userName;
 					
 					XmlNode passwordNode = document.CreateNode(XmlNodeType.Element, "Password", null);
-					passwordNode.InnerText = serverSettings.password;
+					// The password is kept protected for the current user, never in plain text.
+					passwordNode.InnerText = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(serverSettings.password), null, DataProtectionScope.CurrentUser));
 					
 					XmlNode isHidePasswordNode = document.CreateNode(XmlNodeType.Element, "IsHidePassword", null);
 					isHidePasswordNode.InnerText = serverSettings.isHidePassword ? "true" : "false";
@@ -136,13 +139,16 @@ namespace SpinFireSharePointPlugin
 				settings.OmitXmlDeclaration = true;
 				settings.NewLineOnAttributes = true;
 
-				XmlWriter writer = XmlWriter.Create(GetProfileXmlName(), settings);
-				document.WriteTo(writer);
-				writer.Flush();
-				writer.Close();
+				using(XmlWriter writer = XmlWriter.Create(GetProfileXmlName(), settings))
+				{
+					document.WriteTo(writer);
+					writer.Flush();
+				}
 			}
-			catch(Exception)
+			catch(Exception e)
 			{
+				// The settings are not stored: the user is told, so that they are not believed saved.
+				MessageBox.Show(String.Format("The settings could not be stored\r\n\r\n{0}", e.Message), "Fail store Profile", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -250,7 +256,16 @@ namespace SpinFireSharePointPlugin
 					}
 					else if(subNode.Name == "Password")
 					{
-						serverSettings.password = subNode.InnerText;
+						// A password that is not protected (a profile written by hand or by an
+						// earlier version) is read as plain text.
+						try
+						{
+							serverSettings.password = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(subNode.InnerText), null, DataProtectionScope.CurrentUser));
+						}
+						catch(Exception)
+						{
+							serverSettings.password = subNode.InnerText;
+						}
 					}
 					else if(subNode.Name == "IsHidePassword")
 					{

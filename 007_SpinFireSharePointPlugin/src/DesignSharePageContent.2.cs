@@ -257,11 +257,11 @@ namespace SpinFireSharePointPlugin
                     if (currentPath != folderName)
                     {
                         // The local root is replaced with the server target path, and the
-                        // backslashes that remain are replaced with "//". For example, root
+                        // backslashes that remain are replaced with "/". For example, root
                         // "C:\Data", target "Lib/Parts" and file "C:\Data\Sub\a.3d" give the
-                        // relative URL "Lib/Parts//Sub".
+                        // relative URL "Lib/Parts/Sub".
                         string tmpPath = currentPath.Replace(folderName, targetFolderPath);
-                        usData[i].relativeUrlPath = tmpPath.Replace("\\", "//");
+                        usData[i].relativeUrlPath = tmpPath.Replace("\\", "/");
                     }
                     else
                     {
@@ -545,7 +545,7 @@ namespace SpinFireSharePointPlugin
                     if (currentPath != folderName)
                     {
                         string tmpPath = currentPath.Replace(folderName, targetFolderPath);
-                        usData[i].relativeUrlPath = tmpPath.Replace("\\", "//");
+                        usData[i].relativeUrlPath = tmpPath.Replace("\\", "/");
                     }
                     else
                     {

@@ -809,6 +809,9 @@ namespace SpinFireSharePointPlugin
         [System.Runtime.InteropServices.DllImport("user32.dll")]
         public static extern int SetParent(int hWndChild, int hWndNewParent);
 
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        public static extern bool DestroyIcon(IntPtr hIcon);
+
         static public System.Drawing.Image GetSmallFileIcon(string fileName)
         {
             SHFILEINFO shfi = new SHFILEINFO();
@@ -819,8 +822,11 @@ namespace SpinFireSharePointPlugin
             // The size argument tells the shell how large the SHFILEINFO buffer is.
             SHGetFileInfo(fileName, FILE_ATTRIBUTE_NORMAL, ref shfi, (uint)System.Runtime.InteropServices.Marshal.SizeOf(typeof(SHFILEINFO)), flags);
 
-            // ToBitmap returns a separate image built from the icon handle.
-            return System.Drawing.Icon.FromHandle(shfi.hIcon).ToBitmap();
+            // ToBitmap returns a separate image built from the icon handle, which the shell
+            // created for the caller and is destroyed here.
+            System.Drawing.Image image = System.Drawing.Icon.FromHandle(shfi.hIcon).ToBitmap();
+            DestroyIcon(shfi.hIcon);
+            return image;
         }
 
         /// <summary>
@@ -834,7 +840,9 @@ namespace SpinFireSharePointPlugin
             uint flags = SHGFI_ICON | SHGFI_LARGEICON | SHGFI_USEFILEATTRIBUTES;
             SHGetFileInfo(fileName, FILE_ATTRIBUTE_NORMAL, ref shfi, (uint)System.Runtime.InteropServices.Marshal.SizeOf(typeof(SHFILEINFO)), flags);
 
-            return System.Drawing.Icon.FromHandle(shfi.hIcon).ToBitmap();
+            System.Drawing.Image image = System.Drawing.Icon.FromHandle(shfi.hIcon).ToBitmap();
+            DestroyIcon(shfi.hIcon);
+            return image;
         }
 
         /// <summary>
@@ -850,7 +858,9 @@ namespace SpinFireSharePointPlugin
             // icon whatever the name.
             SHGetFileInfo(folderName, FILE_ATTRIBUTE_DIRECTORY, ref shfi, (uint)System.Runtime.InteropServices.Marshal.SizeOf(typeof(SHFILEINFO)), flags);
 
-            return System.Drawing.Icon.FromHandle(shfi.hIcon).ToBitmap();
+            System.Drawing.Image image = System.Drawing.Icon.FromHandle(shfi.hIcon).ToBitmap();
+            DestroyIcon(shfi.hIcon);
+            return image;
         }
 
         /// <summary>
@@ -864,7 +874,9 @@ namespace SpinFireSharePointPlugin
             uint flags = SHGFI_ICON | SHGFI_LARGEICON | SHGFI_USEFILEATTRIBUTES;
             SHGetFileInfo(folderName, FILE_ATTRIBUTE_DIRECTORY, ref shfi, (uint)System.Runtime.InteropServices.Marshal.SizeOf(typeof(SHFILEINFO)), flags);
 
-            return System.Drawing.Icon.FromHandle(shfi.hIcon).ToBitmap();
+            System.Drawing.Image image = System.Drawing.Icon.FromHandle(shfi.hIcon).ToBitmap();
+            DestroyIcon(shfi.hIcon);
+            return image;
         }
     }
 }

@@ -297,9 +297,8 @@ namespace SpinFireSharePointPlugin
                         // file is located in some subdir. of source folder
                         // table the same subdir. structure on target folder
                         newRelativeDir = fileDir.Replace(srcFolder, relativeUrlPath);
-                        // Each '\' becomes the two characters "//". The example above therefore
-                        // becomes "Docs/x//b//c".
-                        uploadList[i].relativeUrlPath = newRelativeDir.Replace("\\", "//");
+                        // Each '\' becomes '/': "Docs/x\b\c" becomes "Docs/x/b/c".
+                        uploadList[i].relativeUrlPath = newRelativeDir.Replace("\\", "/");
                     }
                     else {
                         // file is located directly in source folder

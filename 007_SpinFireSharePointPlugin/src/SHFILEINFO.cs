@@ -13,7 +13,7 @@ namespace SpinFireSharePointPlugin
         /// the shell fills in.
         /// </summary>
         public IntPtr hIcon;
-        public IntPtr iIcon;
+        public int iIcon;
         public uint dwAttributes;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
         public string szDisplayName;

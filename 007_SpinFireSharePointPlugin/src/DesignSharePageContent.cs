@@ -71,10 +71,9 @@ namespace SpinFireSharePointPlugin
 						isFileModified = updateFilesToSharepoint.operationIsFail;
 						
 						// refresh only selected node
-						TreeNode selectedNode = ( TreeNode ) m_splitTree.SelectedNode.Tag;
-						// Only the selected node is refreshed, not the whole tree, so the stored
-						// file's new state shows there.
-						RefreshVisibleNode_InvisibleNodeParam( selectedNode );
+						// Only the selected node (if any) is refreshed, not the whole tree, so the
+						// stored file's new state shows there.
+						RefreshVisibleNode_SplitNodeParam( m_splitTree.SelectedNode );
 
 						// now check permissions for menu and toolbar buttons
 						SharePoint_UpdateAppToolBarAndMenuItems( );

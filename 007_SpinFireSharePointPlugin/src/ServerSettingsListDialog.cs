@@ -259,6 +259,7 @@ namespace SpinFireSharePointPlugin {
                     } else {
                         string buf = String.Format("Server URL already exist in list\r\n\r\n{0}", tmpSettingsObj.serverURL);
                         MessageBox.Show(this, buf, "Fail add Server Settings", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
                 } else if (operCode == OperationCode.EditSettings) {
                     // always store new settings

@@ -92,13 +92,13 @@ namespace CADDSAddOn
 		}
 		
 		/// <summary>
-		/// The build is read only when this add-in's button is clicked.
+		/// Opens a CADDS file in the viewer when this add-in's button is clicked.
 		/// </summary>
 		private void spinFireProApp_CommandBarExecute(int ctrlID)
 		{
 			if (ctrlID == button1ID)
 			{
-				// Check weather the SpinFire version currently installed supports old or new import.
+				// Check whether the SpinFire version currently installed supports old or new import.
 				RegistryKey sfKey = Registry.LocalMachine.OpenSubKey(@"Software\Pellenix\InstallApps\SpinFire Reader", false);
 				// The build is stored as a string, so it is converted before the version checks. A
 				// missing key or value, or text that is not a number, makes this handler fail before
@@ -125,7 +125,7 @@ namespace CADDSAddOn
 						// folder, and the old importer is given that extension. Overwrite is on,
 						// so picking the same file again replaces the earlier copy.
 						string szFileName = szTempPath + shortFileName + "._pd";
-							File.Copy(fileName, szFileName, true);
+						File.Copy(fileName, szFileName, true);
 						spinfireProApp.Open(szFileName, "CADDS");
 					}
 					if (val >= 1213)

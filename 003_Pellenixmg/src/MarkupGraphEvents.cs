@@ -26,7 +26,7 @@ internal sealed class _IMarkupGraphEvents_EventProvider : _IMarkupGraphEvents_Ev
     // the native component exposes, or FindConnectionPoint fails.
     System.Guid iid = new System.Guid ("{0B14AB8A-879C-4FFA-80E5-071E29A85267}");
     m_ConnectionPointContainer.FindConnectionPoint (ref iid, out pICP);
-    m_ConnectionPoint = (System.Runtime.InteropServices.UCOMIConnectionPoint) pICP;
+    m_ConnectionPoint = pICP;
     m_aEventSinkHelpers = new System.Collections.ArrayList();
   }
   

@@ -22,7 +22,7 @@ namespace Pellenix.mg {
         /// Cast to object first when the runtime Type is wanted.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(101)))]
+        [System.Runtime.InteropServices.DispIdAttribute(101)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
         public virtual extern string GetType();
         
@@ -32,7 +32,7 @@ namespace Pellenix.mg {
         /// rule through their own interfaces.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(110)))]
+        [System.Runtime.InteropServices.DispIdAttribute(110)]
         public virtual extern void SetPosition([System.Runtime.InteropServices.InAttribute()] double x, [System.Runtime.InteropServices.InAttribute()] double y, [System.Runtime.InteropServices.InAttribute()] double z);
         
         /// <summary>
@@ -40,16 +40,16 @@ namespace Pellenix.mg {
         /// afterwards. The component never holds on to the managed string itself.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(120)))]
+        [System.Runtime.InteropServices.DispIdAttribute(120)]
         public virtual extern void loadXML([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string xmlText);
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(121)))]
+        [System.Runtime.InteropServices.DispIdAttribute(121)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
         public virtual extern string GetXML();
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(130)))]
+        [System.Runtime.InteropServices.DispIdAttribute(130)]
         public virtual extern void SetColor([System.Runtime.InteropServices.InAttribute()] double r, [System.Runtime.InteropServices.InAttribute()] double g, [System.Runtime.InteropServices.InAttribute()] double b);
         
         /// <summary>
@@ -57,11 +57,11 @@ namespace Pellenix.mg {
         /// the native side do not alter a string that was already returned.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(132)))]
+        [System.Runtime.InteropServices.DispIdAttribute(132)]
         public virtual extern void SetXText([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string text);
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(133)))]
+        [System.Runtime.InteropServices.DispIdAttribute(133)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
         public virtual extern string GetXText();
         
@@ -71,11 +71,11 @@ namespace Pellenix.mg {
         /// compile error.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(134)))]
+        [System.Runtime.InteropServices.DispIdAttribute(134)]
         public virtual extern void SetXTextFont([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string face, [System.Runtime.InteropServices.InAttribute()] int size, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string style);
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(140)))]
+        [System.Runtime.InteropServices.DispIdAttribute(140)]
         public virtual extern void SetXPosition([System.Runtime.InteropServices.InAttribute()] double x, [System.Runtime.InteropServices.InAttribute()] double y, [System.Runtime.InteropServices.InAttribute()] double z);
         
         /// <summary>
@@ -83,11 +83,11 @@ namespace Pellenix.mg {
         /// single coordinate. Keep all three arguments in x, y, z order.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(141)))]
+        [System.Runtime.InteropServices.DispIdAttribute(141)]
         public virtual extern void SetYPosition([System.Runtime.InteropServices.InAttribute()] double x, [System.Runtime.InteropServices.InAttribute()] double y, [System.Runtime.InteropServices.InAttribute()] double z);
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(142)))]
+        [System.Runtime.InteropServices.DispIdAttribute(142)]
         public virtual extern void SetZPosition([System.Runtime.InteropServices.InAttribute()] double x, [System.Runtime.InteropServices.InAttribute()] double y, [System.Runtime.InteropServices.InAttribute()] double z);
         
         /// <summary>
@@ -95,15 +95,15 @@ namespace Pellenix.mg {
         /// over its native pointer rather than a new wrapper.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(201)))]
+        [System.Runtime.InteropServices.DispIdAttribute(201)]
         public virtual extern void SetNode([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IUnknown)] object node);
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(400)))]
+        [System.Runtime.InteropServices.DispIdAttribute(400)]
         public virtual extern int GetSystemID();
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(401)))]
+        [System.Runtime.InteropServices.DispIdAttribute(401)]
         public virtual extern void Delete();
         
         /// <summary>
@@ -111,11 +111,11 @@ namespace Pellenix.mg {
         /// another boolean layout would misread the flag on the native side.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(415)))]
+        [System.Runtime.InteropServices.DispIdAttribute(415)]
         public virtual extern void SetVisible([System.Runtime.InteropServices.InAttribute()] bool flag);
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(416)))]
+        [System.Runtime.InteropServices.DispIdAttribute(416)]
         public virtual extern bool GetVisible();
         
         /// <summary>
@@ -123,7 +123,7 @@ namespace Pellenix.mg {
         /// plain managed object is wrapped for COM before the call.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(450)))]
+        [System.Runtime.InteropServices.DispIdAttribute(450)]
         public virtual extern bool SetReferenceFrame([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)] object id);
         
         /// <summary>
@@ -131,7 +131,7 @@ namespace Pellenix.mg {
         /// Marshal.ReleaseComObject when its lifetime must end before garbage collection.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(455)))]
+        [System.Runtime.InteropServices.DispIdAttribute(455)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)]
         public virtual extern object GetReferenceFrame();
         
@@ -139,11 +139,11 @@ namespace Pellenix.mg {
         /// The text crosses as a BSTR. GetXLine returns it as a separate managed copy.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(470)))]
+        [System.Runtime.InteropServices.DispIdAttribute(470)]
         public virtual extern void SetXLine([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string text);
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(471)))]
+        [System.Runtime.InteropServices.DispIdAttribute(471)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
         public virtual extern string GetXLine();
         

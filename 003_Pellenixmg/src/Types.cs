@@ -68,7 +68,7 @@ namespace Pellenix.mg
     GDTMODTfu = 5,
     GDTMODTangent = 6,
     GDTMODSt = 7,
-		GDTMODArrow = 8
+    GDTMODArrow = 8
   };
 
   // TYPE OF GDTVALUE

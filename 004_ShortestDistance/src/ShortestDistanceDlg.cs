@@ -190,8 +190,7 @@ namespace ShortestDistance
 				return;
 			}
 
-			string name = "Distance";
-			ISF_MarkupDistance markup = currentXView.SceneCreateMarkup(name) as ISF_MarkupDistance;
+			ISF_MarkupDistance markup = currentXView.SceneCreateMarkup("Distance") as ISF_MarkupDistance;
 
 			if (markup == null)
 			{

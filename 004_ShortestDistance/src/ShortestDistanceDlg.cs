@@ -397,7 +397,7 @@ namespace ShortestDistance
 		/// </summary>
 		private void FindClosestTrianglesFromPoint(ISF_Point point, ListView listCompareSet, ref ArrayList edgePoints)
 		{
-			ArrayList triangles = new ArrayList();
+			ArrayList parts = new ArrayList();
 
 			foreach (ListViewItem item in listCompareSet.Items)
 			{
@@ -418,7 +418,7 @@ namespace ShortestDistance
 
 								if ((child != null) && (child.NodeType == SF_NodeType.SF_Nodetype_Part))
 								{
-									triangles.Add(child);
+									parts.Add(child);
 								}
 							}
 						}
@@ -426,14 +426,14 @@ namespace ShortestDistance
 						{
 							if (foundedNode.NodeType == SF_NodeType.SF_Nodetype_Part)
 							{
-								triangles.Add(foundedNode);
+								parts.Add(foundedNode);
 							}
 						}
 					}
 				}
 			}
 
-			foreach (ISF_Node foundedNode in triangles)
+			foreach (ISF_Node foundedNode in parts)
 			{
 				GetTriangleValues triangleValue;
 

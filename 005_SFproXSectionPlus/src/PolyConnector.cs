@@ -234,7 +234,7 @@ namespace SFproXSectionPlus
 
                 poly.add(temp.m_x, temp.m_y);
                 m_nPoints--;
-                p = followPoint(temp, (PolyLine)poly);
+                p = followPoint(temp, poly);
             }
         }
 

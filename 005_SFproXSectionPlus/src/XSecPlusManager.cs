@@ -7,7 +7,7 @@ using System.Xml;
 namespace SFproXSectionPlus
 {
     /// <summary>
-    /// Class that fills in offsetByPartID with data from an X-Section xml file.
+    /// Class that fills in PartDatas with data from an X-Section xml file.
     /// Example file below.
     /// 
     ///  <sf:xSec spXSec="1.43.22.201.1.72"

@@ -353,14 +353,14 @@ namespace SFproXSectionPlus
             System.Drawing.Pen penPlum = new System.Drawing.Pen(System.Drawing.Color.Plum, 2.0f / zoomFactor);
 
             // Background brush
-            System.Drawing.Color transBlack = System.Drawing.Color.FromArgb(200, System.Drawing.Color.White); ;
+            System.Drawing.Color transWhite = System.Drawing.Color.FromArgb(200, System.Drawing.Color.White);
                                 
 
             System.Drawing.Drawing2D.HatchBrush hatchGrayBrush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.ForwardDiagonal, System.Drawing.Color.Gray, System.Drawing.Color.Transparent);
             System.Drawing.Drawing2D.HatchBrush hatchWhiteBrush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.ForwardDiagonal, System.Drawing.Color.White,  System.Drawing.Color.Transparent);
             System.Drawing.Drawing2D.HatchBrush hatchWhiteSmokeBrush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.ForwardDiagonal, System.Drawing.Color.WhiteSmoke, System.Drawing.Color.White);
             System.Drawing.SolidBrush solidWhiteBrush = new System.Drawing.SolidBrush(System.Drawing.Color.White);
-            System.Drawing.SolidBrush solidTransBlackBrush = new System.Drawing.SolidBrush(transBlack);
+            System.Drawing.SolidBrush solidTransWhiteBrush = new System.Drawing.SolidBrush(transWhite);
             
             // Draw params
             int idx = 0;
@@ -444,7 +444,7 @@ namespace SFproXSectionPlus
             hatchWhiteBrush.Dispose();
             hatchWhiteSmokeBrush.Dispose();
             solidWhiteBrush.Dispose();
-            solidTransBlackBrush.Dispose();
+            solidTransWhiteBrush.Dispose();
 
             m_firstDraw = false;
 

@@ -1572,17 +1572,17 @@ namespace ExplodedAssembly
                                     // first 10, last 30, three layers and mult 1, step is 10 and
                                     // the layer-2 target is 40, so a unit at 20 moves 20. A single
                                     // layer uses 1 as the divisor.
-                                    double local_01 =  resDist - 1.0;
-                                    double local_02 = selectedUnitCount > 1 ? selectedUnitCount-1 : 1.0;
-                                    double local_03 = ((ExplodeUnit)(unitArray[0])).centroid.distanceToOrigin;
-                                    double local_04 = currententCentroid.distanceToOrigin;
-                                    double local_05 = ((ExplodeUnit)(unitArray[unitArray.Count - 1])).centroid.distanceToOrigin;
+                                    double layerIndex = resDist - 1.0;
+                                    double gapCount = selectedUnitCount > 1 ? selectedUnitCount-1 : 1.0;
+                                    double firstDistance = ((ExplodeUnit)(unitArray[0])).centroid.distanceToOrigin;
+                                    double currentDistance = currententCentroid.distanceToOrigin;
+                                    double lastDistance = ((ExplodeUnit)(unitArray[unitArray.Count - 1])).centroid.distanceToOrigin;
 
-                                    double local_06 = (local_05 - local_03) / local_02;
+                                    double step = (lastDistance - firstDistance) / gapCount;
 
-                                    double local_07 = (mult + 1.0) * local_03 + local_06 * (mult + 1.0) * local_01;
+                                    double target = (mult + 1.0) * firstDistance + step * (mult + 1.0) * layerIndex;
 
-                                    distFromCenter = local_07 - local_04;
+                                    distFromCenter = target - currentDistance;
                                 }
                                     break;
 
@@ -1594,16 +1594,16 @@ namespace ExplodedAssembly
                                     // With last 30, three layers and mult 1, step is 15 and the
                                     // layer-2 target is 30, so a unit at 20 moves 10. The layer-1
                                     // target is 0.
-                                    double local_01 =  resDist - 1.0;
-                                    double local_02 = selectedUnitCount > 1 ? selectedUnitCount-1 : 1.0;
-                                    double local_04 = currententCentroid.distanceToOrigin;
-                                    double local_05 = ((ExplodeUnit)(unitArray[unitArray.Count - 1])).centroid.distanceToOrigin;
+                                    double layerIndex = resDist - 1.0;
+                                    double gapCount = selectedUnitCount > 1 ? selectedUnitCount-1 : 1.0;
+                                    double currentDistance = currententCentroid.distanceToOrigin;
+                                    double lastDistance = ((ExplodeUnit)(unitArray[unitArray.Count - 1])).centroid.distanceToOrigin;
 
-                                    double local_06 = (local_05) / local_02;
+                                    double step = lastDistance / gapCount;
 
-                                    double local_07 = local_06 * (mult + 1.0) * local_01;
+                                    double target = step * (mult + 1.0) * layerIndex;
 
-                                    distFromCenter = local_07 - local_04;
+                                    distFromCenter = target - currentDistance;
                                 }
                                     break;
                                 case ExplodedType.typeSphere:
@@ -1611,16 +1611,16 @@ namespace ExplodedAssembly
                                     double mult = (double)explodedSettings.multiplierEqualSpace;
                                     // Spherical equal space uses the radial formula, with
                                     // distances taken from the point.
-                                    double local_01 =  resDist - 1.0;
-                                    double local_02 = selectedUnitCount > 1 ? selectedUnitCount-1 : 1.0;
-                                    double local_04 = currententCentroid.distanceToOrigin;
-                                    double local_05 = ((ExplodeUnit)(unitArray[unitArray.Count - 1])).centroid.distanceToOrigin;
+                                    double layerIndex = resDist - 1.0;
+                                    double gapCount = selectedUnitCount > 1 ? selectedUnitCount-1 : 1.0;
+                                    double currentDistance = currententCentroid.distanceToOrigin;
+                                    double lastDistance = ((ExplodeUnit)(unitArray[unitArray.Count - 1])).centroid.distanceToOrigin;
 
-                                    double local_06 = (local_05) / local_02;
+                                    double step = lastDistance / gapCount;
 
-                                    double local_07 = local_06 * (mult + 1.0) * local_01;
+                                    double target = step * (mult + 1.0) * layerIndex;
 
-                                    distFromCenter = local_07 - local_04;
+                                    distFromCenter = target - currentDistance;
                                 }
                                     break;
                             }
@@ -1630,21 +1630,21 @@ namespace ExplodedAssembly
                     case ExplodedOptions.optionFixedDistance:
                         {
                             // Fixed distance puts layer n at first + d*(n-1), where d is the fixed
-                            // distance after ConvertSFUnits. local_01 stays 0, so the (local_01 +
-                            // 1.0) factors are 1. With first 10 and d 5, a layer-3 unit at 25
-                            // targets 20 and moves -5.
-                            double local_01 =  0;
-                            double local_02 = resDist - 1.0;
-                            double local_03 = ((ExplodeUnit)(unitArray[0])).centroid.distanceToOrigin;
-                            double local_04 = currententCentroid.distanceToOrigin;
+                            // distance after ConvertSFUnits. mult stays 0, so the (mult + 1.0)
+                            // factors are 1. With first 10 and d 5, a layer-3 unit at 25 targets 20
+                            // and moves -5.
+                            double mult = 0;
+                            double layerIndex = resDist - 1.0;
+                            double firstDistance = ((ExplodeUnit)(unitArray[0])).centroid.distanceToOrigin;
+                            double currentDistance = currententCentroid.distanceToOrigin;
 
-                            double currentMult = (double)explodedSettings.fixedDistance;
+                            double fixedDistance = (double)explodedSettings.fixedDistance;
 
-                            double local_05 = ConvertSFUnits.Convert(globalUnits, SFUnitsType.typeMILLIMETERS, currentMult);
+                            double step = ConvertSFUnits.Convert(globalUnits, SFUnitsType.typeMILLIMETERS, fixedDistance);
 
-                            double local_06 = (local_01 + 1.0) * local_03 + local_05 * (local_01 + 1.0) * local_02;
+                            double target = (mult + 1.0) * firstDistance + step * (mult + 1.0) * layerIndex;
 
-                            distFromCenter = local_06 - local_04;
+                            distFromCenter = target - currentDistance;
                         }
                         break;
                 }

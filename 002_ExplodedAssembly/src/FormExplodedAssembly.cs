@@ -1445,12 +1445,12 @@ namespace ExplodedAssembly
             double allAssembyDiagonal = allAsseblyBBox.Size.Length;
             double eps = allAssembyDiagonal * 0.02;
 
-            // This first pass only counts the distinct layers into selectedUnitCount, which the
+            // This first pass only counts the distinct layers into layerCount, which the
             // equal-space formulas below need before any unit moves. Its skip and grouping rules
             // must stay identical to the second loop, or the layer numbers and the divisor
             // disagree.
-            int selectedUnitCount = 0;
-            int pivotedSelectedUnitCount = 0;
+            int layerCount = 0;
+            int negativeLayerCount = 0;
             double oldDiff = double.MinValue;
             bool isMainComponentFound = false;
 
@@ -1471,7 +1471,7 @@ namespace ExplodedAssembly
                     {
                         if (!isMainComponentFound)
                         {
-                            ++selectedUnitCount;
+                            ++layerCount;
                             oldDiff = 0;
                             isMainComponentFound = true;
                         }
@@ -1485,12 +1485,12 @@ namespace ExplodedAssembly
                 // {30}.
                 if (dist > (oldDiff + eps) || i == 0)
                 {
-                    ++selectedUnitCount;
+                    ++layerCount;
                     oldDiff = dist;
                     if (unit.centroid.distanceToOrigin < 0)
                     {
-                        // Units with a negative distance are tallied in pivotedSelectedUnitCount.
-                        ++pivotedSelectedUnitCount;
+                        // Layers that open at a negative distance are tallied in negativeLayerCount.
+                        ++negativeLayerCount;
                     }
                 }
             }
@@ -1498,7 +1498,7 @@ namespace ExplodedAssembly
             // One layer that is the origin layer means every unit sat on the origin. Nothing
             // moves, nothing is pushed for undo, and null tells explodeProcessing to keep the
             // temporary frame.
-            if (isMainComponentFound && selectedUnitCount == 1)
+            if (isMainComponentFound && layerCount == 1)
             {
                 MsgBoxCentered msgBox = new MsgBoxCentered();
                 string msg = "All selected components lie on the transformation origin.\r\nNothing has been moved.";
@@ -1514,9 +1514,9 @@ namespace ExplodedAssembly
 
             SFUnitsType globalUnits = (SFUnitsType)currentXView.GetUnit();
 
-            // resDist is the 1-based layer number of the current unit. It advances exactly as
-            // selectedUnitCount did in the first pass.
-            double resDist = 0;
+            // layerNumber is the 1-based layer of the current unit. It advances exactly as
+            // layerCount did in the first pass.
+            double layerNumber = 0;
             oldDiff = double.MinValue;
             isMainComponentFound = false;
             for (int i = 0; i < unitArray.Count; i++)
@@ -1534,7 +1534,7 @@ namespace ExplodedAssembly
                     {
                         if (!isMainComponentFound)
                         {
-                            ++resDist;
+                            ++layerNumber;
                             oldDiff = 0;
                             isMainComponentFound = true;
                         }
@@ -1545,7 +1545,7 @@ namespace ExplodedAssembly
                 if (dist > (oldDiff + eps) || i == 0)
                 {
                     oldDiff = dist;
-                    ++resDist;
+                    ++layerNumber;
                 }
 
                 double distFromCenter = 0;
@@ -1572,8 +1572,8 @@ namespace ExplodedAssembly
                                     // first 10, last 30, three layers and mult 1, step is 10 and
                                     // the layer-2 target is 40, so a unit at 20 moves 20. A single
                                     // layer uses 1 as the divisor.
-                                    double layerIndex = resDist - 1.0;
-                                    double gapCount = selectedUnitCount > 1 ? selectedUnitCount-1 : 1.0;
+                                    double layerIndex = layerNumber - 1.0;
+                                    double gapCount = layerCount > 1 ? layerCount-1 : 1.0;
                                     double firstDistance = ((ExplodeUnit)(unitArray[0])).centroid.distanceToOrigin;
                                     double currentDistance = currententCentroid.distanceToOrigin;
                                     double lastDistance = ((ExplodeUnit)(unitArray[unitArray.Count - 1])).centroid.distanceToOrigin;
@@ -1594,8 +1594,8 @@ namespace ExplodedAssembly
                                     // With last 30, three layers and mult 1, step is 15 and the
                                     // layer-2 target is 30, so a unit at 20 moves 10. The layer-1
                                     // target is 0.
-                                    double layerIndex = resDist - 1.0;
-                                    double gapCount = selectedUnitCount > 1 ? selectedUnitCount-1 : 1.0;
+                                    double layerIndex = layerNumber - 1.0;
+                                    double gapCount = layerCount > 1 ? layerCount-1 : 1.0;
                                     double currentDistance = currententCentroid.distanceToOrigin;
                                     double lastDistance = ((ExplodeUnit)(unitArray[unitArray.Count - 1])).centroid.distanceToOrigin;
 
@@ -1611,8 +1611,8 @@ namespace ExplodedAssembly
                                     double mult = (double)explodedSettings.multiplierEqualSpace;
                                     // Spherical equal space uses the radial formula, with
                                     // distances taken from the point.
-                                    double layerIndex = resDist - 1.0;
-                                    double gapCount = selectedUnitCount > 1 ? selectedUnitCount-1 : 1.0;
+                                    double layerIndex = layerNumber - 1.0;
+                                    double gapCount = layerCount > 1 ? layerCount-1 : 1.0;
                                     double currentDistance = currententCentroid.distanceToOrigin;
                                     double lastDistance = ((ExplodeUnit)(unitArray[unitArray.Count - 1])).centroid.distanceToOrigin;
 
@@ -1634,7 +1634,7 @@ namespace ExplodedAssembly
                             // factors are 1. With first 10 and d 5, a layer-3 unit at 25 targets 20
                             // and moves -5.
                             double mult = 0;
-                            double layerIndex = resDist - 1.0;
+                            double layerIndex = layerNumber - 1.0;
                             double firstDistance = ((ExplodeUnit)(unitArray[0])).centroid.distanceToOrigin;
                             double currentDistance = currententCentroid.distanceToOrigin;
 

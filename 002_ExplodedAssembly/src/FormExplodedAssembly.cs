@@ -42,8 +42,7 @@ namespace ExplodedAssembly
             Point location = new Point();
             // A saved window position is used when the profile loads; otherwise the dialog centres
             // on its parent.
-            bool ret = SettingsProfileProcessor.LoadProfile(ref location);
-            if (ret)
+            if (SettingsProfileProcessor.LoadProfile(ref location))
             {
                 Location = new Point(location.X, location.Y);
             }
@@ -119,8 +118,7 @@ namespace ExplodedAssembly
             {
                 maxXSize = 1680;
             }
-            int maxYSize = normYSize;
-            MaximumSize = new Size(maxXSize, maxYSize);
+            MaximumSize = new Size(maxXSize, normYSize);
             if (assemblyTreeView.Visible && Size.Width == normXSize)
             {
                 Size = new Size(fullXSize, Size.Height);
@@ -827,7 +825,7 @@ namespace ExplodedAssembly
 					currentXView.PickingType("None");
 					currentXView.PickingType("PARTS");
 					// The first line pick only stores its point and waits for the second.
-					pointForCustomLine = currentXView.PickGetPoint() as SF_Point;
+					pointForCustomLine = currentXView.PickGetPoint();
 					currentAction = Action.CreateCustomLinePoint2;
 				}
 				else if (currentAction == Action.CreateCustomLinePoint2)
@@ -835,7 +833,7 @@ namespace ExplodedAssembly
 					currentXView.PickingType("None");
 					currentXView.PickingType("PARTS");
 
-					SF_Point pointAlongLine = currentXView.PickGetPoint() as SF_Point;
+					SF_Point pointAlongLine = currentXView.PickGetPoint();
 
                     Vector3 lineOrigin = new Vector3(pointForCustomLine.x, pointForCustomLine.y, pointForCustomLine.z);
                     Vector3 pointAlong = new Vector3(pointAlongLine.x, pointAlongLine.y, pointAlongLine.z);
@@ -855,7 +853,7 @@ namespace ExplodedAssembly
 				{
 					currentXView.PickingType("None");
 					currentXView.PickingType("PARTS");
-					SF_Point pointOrigin = currentXView.PickGetPoint() as SF_Point;
+					SF_Point pointOrigin = currentXView.PickGetPoint();
 					ReCreateTempReferenceFrame(pointOrigin, null);
 					btnDefine.PerformClick();
 				}
@@ -1040,9 +1038,9 @@ namespace ExplodedAssembly
             foreach (TreeNode item in assemblyTreeView.SelectedNodes)
             {
                 TreeNode tmp;
-                for (tmp = item.Parent as TreeNode;
+                for (tmp = item.Parent;
                     tmp != null;
-                    tmp = tmp.Parent as TreeNode)
+                    tmp = tmp.Parent)
                 {
                     if (!tmp.IsExpanded)
                         tmp.Expand();
@@ -1436,8 +1434,7 @@ namespace ExplodedAssembly
 
             // The layer grouping compares each distance with the one that opened the current
             // layer, so it depends on the order UnitSorterClass leaves.
-            UnitSorterClass unitSorter = new UnitSorterClass();
-            unitArray.Sort(unitSorter);
+            unitArray.Sort(new UnitSorterClass());
 
             // eps is 2% of the diagonal of the box around every part being moved, so a diagonal of
             // 500 gives eps 10. Distances closer together than eps count as one layer, and
@@ -1682,8 +1679,7 @@ namespace ExplodedAssembly
                     {
                         item.originalNode.RelTranslate(moveVector.x, moveVector.y, moveVector.z, null);
                         item.originalNode.CommitTransformation();
-                        UndoUnit undoCell = new UndoUnit(item.originalNode, moveVector);
-                        undoCellsArray.Add(undoCell);
+                        undoCellsArray.Add(new UndoUnit(item.originalNode, moveVector));
                     }
                 }
             }

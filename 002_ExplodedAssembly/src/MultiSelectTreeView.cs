@@ -169,7 +169,7 @@ namespace ExplodedAssembly
 				if (_selectedNodes.Contains(info.Node))
 				{
 					_selectedNodes.Remove(info.Node);
-					if ((object)_firstNode == (object)info.Node)
+					if (_firstNode == info.Node)
 						_firstNode = null;
 				}
 				else
@@ -264,7 +264,7 @@ namespace ExplodedAssembly
 
 			ItemInfo _firstNode_info = (ItemInfo) _firstNode.Tag;
 
-			ItemInfo currNode_info = (ItemInfo)currNode.Tag;;
+			ItemInfo currNode_info = (ItemInfo)currNode.Tag;
 			UInt64 first = _firstNode_info.multiSelectIndex;
 			UInt64 curr = currNode_info.multiSelectIndex;
 			SelectRange(this.Nodes, (first<curr)?first:curr, (first<curr)?curr:first);

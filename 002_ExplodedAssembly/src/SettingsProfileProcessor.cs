@@ -37,9 +37,8 @@ namespace ExplodedAssembly
 
 				XmlNode displayPositionNode = xmldoc.CreateNode( XmlNodeType.Element , "DisplayPosition", null);
 				xmldoc.DocumentElement.AppendChild(displayPositionNode); 
-				Int32 left = appBounds.Left;
 				XmlNode leftNode = xmldoc.CreateNode(XmlNodeType.Element, "left", null);
-				leftNode.InnerText = left.ToString(); 
+				leftNode.InnerText = appBounds.Left.ToString(); 
 				displayPositionNode.AppendChild(leftNode);
 				XmlNode topNode = xmldoc.CreateNode(XmlNodeType.Element, "top", null);
 				topNode.InnerText = appBounds.Top.ToString(); 

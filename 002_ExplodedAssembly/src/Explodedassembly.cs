@@ -99,35 +99,35 @@ namespace ExplodedAssembly
     /// </summary>
     public static class LogEvents
 	{
-		private static EngineLogEventHandler m;
+		private static EngineLogEventHandler handlers;
 
 		public static event EngineLogEventHandler logEvent
 		{
 			// Synchronized locks on the type for static accessors, serializing add and remove;
 			// Advise, Unadvise and GenerateEvent take no lock.
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { m += value; }
+			add { handlers += value; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { m -= value; }			
+			remove { handlers -= value; }			
 		}
 
 		public static void Advise(ILogsEvents itfImpl)
 		{
 			// Delegates built from the same object and method compare equal, so Unadvise with the
 			// same instance removes exactly this subscription.
-			m += new EngineLogEventHandler(itfImpl.NextEventLog);
+			handlers += new EngineLogEventHandler(itfImpl.NextEventLog);
 		}
 
 		public static void Unadvise(ILogsEvents itfImpl)
 		{
-			m -= new EngineLogEventHandler(itfImpl.NextEventLog);
+			handlers -= new EngineLogEventHandler(itfImpl.NextEventLog);
 		}
 
 		public static void GenerateEvent(pluginEventType eventType, string eventBody, string extInfo)
 		{
 			// Throws NullReferenceException when nothing is subscribed, so callers check
 			// haveSigners() first.
-			m(eventType, eventBody, extInfo);
+			handlers(eventType, eventBody, extInfo);
 		}
 		
 		/// <summary>
@@ -136,7 +136,7 @@ namespace ExplodedAssembly
 		public static bool haveSigners()
 		{
 			bool returnValue;
-			if(m==null)
+			if(handlers==null)
 			{
 				returnValue = false;
 			}
@@ -153,24 +153,24 @@ namespace ExplodedAssembly
     /// </summary>
     public static class CloseFormEvent
     {
-        private static EngineCloseFormEventHandler m;
+        private static EngineCloseFormEventHandler handlers;
 
         public static void Advise(ICloseFormEvent itfImpl)
         {
-            m += new EngineCloseFormEventHandler(itfImpl.CloseFormProgress);
+            handlers += new EngineCloseFormEventHandler(itfImpl.CloseFormProgress);
         }
 
         public static void Unadvise(ICloseFormEvent itfImpl)
         {
-            m -= new EngineCloseFormEventHandler(itfImpl.CloseFormProgress);
+            handlers -= new EngineCloseFormEventHandler(itfImpl.CloseFormProgress);
         }
 
         public static void GenerateEvent()
         {
             // Unlike LogEvents, nothing happens when nothing is subscribed.
-            if (m != null)
+            if (handlers != null)
             {
-                m();
+                handlers();
             }
         }
     };

@@ -4,14 +4,11 @@ using System.Windows.Forms;
 namespace ExplodedAssembly
 {
 	/// <summary>
-	/// Summary description for wndWarpper.
+	/// Exposes a raw window handle as an IWin32Window, for example as a dialog owner. The
+	/// handle is neither validated nor owned.
 	/// </summary>
 	public class wndWrapper : IWin32Window
 	{
-        /// <summary>
-        /// Exposes a raw window handle as an IWin32Window, for example as a dialog owner. The
-        /// handle is neither validated nor owned.
-        /// </summary>
         IntPtr _hwnd;
 
 		public wndWrapper(IntPtr handle)

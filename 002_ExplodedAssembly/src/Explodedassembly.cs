@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -228,7 +229,7 @@ namespace ExplodedAssembly
         /// </summary>
         public void CloseFormProgress()
         {
-            if (formExplodedAssembly != null && !System.Linq.Enumerable.Contains(System.Linq.Enumerable.Cast<Form>(Application.OpenForms), formExplodedAssembly))
+            if (formExplodedAssembly != null && !Application.OpenForms.Cast<Form>().Contains(formExplodedAssembly))
             {
                 formExplodedAssembly = null;
             }

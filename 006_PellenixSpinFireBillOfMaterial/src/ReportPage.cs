@@ -79,7 +79,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
             bool isRepeatTable = false;
             foreach (KeyValuePair<string, ReportBlock> pair in _defaultPageBlockCollection)
             {
-                ReportBlock block = pair.Value as ReportBlock;
+                ReportBlock block = pair.Value;
                 if (block.Enable == false) continue;
                 block.Print(_graphics, _currentPage, _freeArea);
                 if (block.GetType() == typeof (TableBlock))
@@ -109,7 +109,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
             _currentPage = 0;
             foreach (KeyValuePair<string, ReportBlock> pair in _defaultPageBlockCollection)
             {
-                ReportBlock block = pair.Value as ReportBlock;
+                ReportBlock block = pair.Value;
                 block.Reset();
             }
             if (File.Exists(_templatesFilename) == false) CreateDefaultTemplatesFile(_templatesFilename);
@@ -138,7 +138,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
         {
             foreach (KeyValuePair<string, ReportBlock> pair in _defaultPageBlockCollection)
             {
-                var block = pair.Value as ReportBlock;
+                var block = pair.Value;
                 if (block.GetType() != typeof (TextBlock)) continue;
                 var textblock = (TextBlock) block;
                 textblock.DocumentName = _documentName;
@@ -156,7 +156,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
             int CalculatedPageCount = 0; // stores the count of pages that should be printed 
             foreach (KeyValuePair<string, ReportBlock> pair in _defaultPageBlockCollection)
             {
-                var block = pair.Value as ReportBlock;
+                var block = pair.Value;
                 if (block.Enable == false) continue;
                 if (block.GetType() != typeof (TableBlock)) continue;
                 CalculatedPageCount = ((TableBlock) block).CalculatePagesForTable(_graphics, _freeArea);
@@ -501,7 +501,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
         {
             foreach (KeyValuePair<string, ReportBlock> pair in _defaultPageBlockCollection)
             {
-                var block = pair.Value as ReportBlock;
+                var block = pair.Value;
                 block.Dispose();
             }
             GC.SuppressFinalize(this);

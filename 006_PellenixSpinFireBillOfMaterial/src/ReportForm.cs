@@ -200,8 +200,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
             invisibleSortTree.TreeViewNodeSorter = _columnSorterTree;
 
             _treeViewAssembly.UseThreeStateCheckBoxes = true;
-            ImageList lit = CreateSmallImageList();
-            _treeViewAssembly.ImageList = lit;
+            _treeViewAssembly.ImageList = CreateSmallImageList();
 
             _lastPreviewWidth = _listViewPreview.Width;
 
@@ -372,7 +371,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
                 {
                     // With the designer width of 515 and three columns, each of the first two gets
                     // 171. The last column is sized to its header text instead.
-                    int columnMaxWidth = (int)(_listViewPreview.Width / subCount);
+                    int columnMaxWidth = _listViewPreview.Width / subCount;
                     for (int subIndex = 0; subIndex < subCount - 1; subIndex++)
                         _listViewPreview.Columns[subIndex].Width = columnMaxWidth;
 
@@ -410,7 +409,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
                     // Image index 3 is the fourth icon added in CreateSmallImageList
                     // ("resource.list.fail.ico"). Nodes shown with it never reach the list,
                     // whatever the other filters say.
-                    if (visibleTreeNode.ImageIndex == 3)
+                    if (visibleTreeNode.ImageIndex == (int)ListImagesId.sfError)
                         mustBeSkiped = true;
                 }
 
@@ -800,9 +799,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
             SessionParameters sessParams = new SessionParameters();
             sessParams.IsAssemblyOpened = _showAssemblyTree;
 
-            Rectangle preview_printDialog_rect = _printPreviewDialog.Bounds; 
-            Point preview_LocationXY = preview_printDialog_rect.Location;
-            sessParams.LocPreviewPrintX = preview_LocationXY.X;
+            sessParams.LocPreviewPrintX = _printPreviewDialog.Bounds.Location.X;
             sessParams.LocPreviewPrintY = _printPreviewDialog.Bounds.Location.Y;
             sessParams.SingleLevelView = _singleLevelRadioButton.Checked;
             sessParams.ShowHiddenParts = !_doNotShowHiddenItemsCheckBox.Checked;
@@ -1567,8 +1564,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
             if (itemInfo.IsPartItem)
             {
                 CheckState checkState = itemInfo.IsHidden ? CheckState.Unchecked : CheckState.Checked;
-                ThreeStateTreeNode visibleTiwTreeViewNode = (ThreeStateTreeNode)visibleTreeNode;
-                _treeViewAssembly.ManuallySetCheckState(visibleTiwTreeViewNode, checkState);
+                _treeViewAssembly.ManuallySetCheckState(visibleTreeNode, checkState);
             }
 
             foreach (TreeNode node in visibleTreeNode.Nodes)

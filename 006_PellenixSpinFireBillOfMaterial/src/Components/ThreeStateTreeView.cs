@@ -184,10 +184,10 @@ namespace Pellenix.SpinFire.BillOfMaterial.Components
         /// <returns></returns>
         private static CheckState SiblingsState(ThreeStateTreeNode parentTreeNode)
         {
-            // Despite the names, hasChecked records an unchecked child and isBlend a checked
-            // child. A mix of both, or any Indeterminate child, yields Indeterminate.
-            bool isBlend = false;
+            // A mix of checked and unchecked children, or any Indeterminate child, yields
+            // Indeterminate.
             bool hasChecked = false;
+            bool hasUnchecked = false;
             foreach (TreeNode tn in parentTreeNode.Nodes)
             {
                 ThreeStateTreeNode node = tn as ThreeStateTreeNode;
@@ -195,15 +195,15 @@ namespace Pellenix.SpinFire.BillOfMaterial.Components
                 // ignored. A node with no children falls through to Indeterminate.
                 if (node == null) break;
                 if (node.CheckState == CheckState.Unchecked)
-                    hasChecked = true;
+                    hasUnchecked = true;
                 else if (node.CheckState == CheckState.Checked)
-                    isBlend = true;
+                    hasChecked = true;
                 else
                     return CheckState.Indeterminate;
             }
-            if (isBlend && !hasChecked)
+            if (hasChecked && !hasUnchecked)
                 return CheckState.Checked;
-            if (!isBlend && hasChecked)
+            if (!hasChecked && hasUnchecked)
                 return CheckState.Unchecked;
             return CheckState.Indeterminate;
         }

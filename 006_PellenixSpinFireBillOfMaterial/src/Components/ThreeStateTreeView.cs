@@ -293,9 +293,8 @@ namespace Pellenix.SpinFire.BillOfMaterial.Components
         protected override void OnClick(EventArgs e)
         {
             TreeNode node = GetTreeNodeHitAtCheckBoxByMousePosition(Control.MousePosition);
-            // The same test appears twice; a single check would give the same result. Checkbox
-            // clicks toggle and skip the base click, so selection is unchanged.
-            if (node is ThreeStateTreeNode && node is ThreeStateTreeNode)
+            // Checkbox clicks toggle and skip the base click, so selection is unchanged.
+            if (node is ThreeStateTreeNode)
                 Toggle(node, TreeViewAction.ByMouse);
             else
                 base.OnClick(e);
@@ -306,7 +305,7 @@ namespace Pellenix.SpinFire.BillOfMaterial.Components
             TreeNode node = GetTreeNodeHitAtCheckBoxByMousePosition(Control.MousePosition);
             // A click on the checkbox must not collapse or expand the node as well, as can happen
             // when the checkbox is clicked.
-            if (node is ThreeStateTreeNode && node is ThreeStateTreeNode)
+            if (node is ThreeStateTreeNode)
                 e.Cancel = true;
 
             base.OnBeforeCollapse(e);
@@ -315,7 +314,7 @@ namespace Pellenix.SpinFire.BillOfMaterial.Components
         protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
         {
             TreeNode node = GetTreeNodeHitAtCheckBoxByMousePosition(Control.MousePosition);
-            if (node is ThreeStateTreeNode && node is ThreeStateTreeNode)
+            if (node is ThreeStateTreeNode)
                 e.Cancel = true;
 
             base.OnBeforeExpand(e);

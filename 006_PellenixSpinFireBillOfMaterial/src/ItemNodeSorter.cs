@@ -62,8 +62,8 @@ namespace Pellenix.SpinFire.BillOfMaterial
             // Both nodes must carry an InvisItemInfo in Tag, or the unboxing cast throws.
             InvisItemInfo itemInfoX = (InvisItemInfo)tx.Tag;
             InvisItemInfo itemInfoY = (InvisItemInfo)ty.Tag;
-            string fileNameY = ty.Text;
-            string fileNameX = tx.Text;
+            string textY = ty.Text;
+            string textX = tx.Text;
 
             //Compare with secondary column if it exists
             if (!(secondaryField == null))
@@ -76,19 +76,19 @@ namespace Pellenix.SpinFire.BillOfMaterial
                 {
                     if (tempSortType == "numeric")
                     {
-                        compareResult = CompareNumbers(fileNameX, fileNameY);
+                        compareResult = CompareNumbers(textX, textY);
                     }
                     else
                     {
-                        compareResult = string.Compare(fileNameX, fileNameY, System.StringComparison.OrdinalIgnoreCase);
+                        compareResult = string.Compare(textX, textY, System.StringComparison.OrdinalIgnoreCase);
                     }
                     count++;
                     // For any secondary field other than "Number", the second pass compares the
                     // node texts again.
                     if (secondaryField == "Number")
                     {
-                        fileNameX = itemInfoX._number.ToString();
-                        fileNameY = itemInfoY._number.ToString();
+                        textX = itemInfoX._number.ToString();
+                        textY = itemInfoY._number.ToString();
                     }
                     tempSortType = secondarySortType;
                     // The first non-zero pass decides; descending order negates it.
@@ -109,11 +109,11 @@ namespace Pellenix.SpinFire.BillOfMaterial
 
             if (primarySortType == "numeric")
             {
-                compareResult = CompareNumbers(fileNameX, fileNameY);
+                compareResult = CompareNumbers(textX, textY);
             }
             else
             {
-                compareResult = string.Compare(fileNameX, fileNameY, System.StringComparison.OrdinalIgnoreCase);
+                compareResult = string.Compare(textX, textY, System.StringComparison.OrdinalIgnoreCase);
             }
             if (compareResult != 0)
             {

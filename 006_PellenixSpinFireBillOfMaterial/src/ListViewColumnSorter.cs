@@ -118,17 +118,17 @@ namespace Pellenix.SpinFire.BillOfMaterial
                     // dependenet upon the data type, do the needed conversions
                     if (primaryType == "Numeric")
                     {
-                        int primaryNumber = ParseListItemString(listViewX.SubItems[primary].ToString());
-                        int secondaryNumber = ParseListItemString(listViewY.SubItems[primary].ToString());
+                        int xNumber = ParseListItemString(listViewX.SubItems[primary].ToString());
+                        int yNumber = ParseListItemString(listViewY.SubItems[primary].ToString());
                         // Subtraction can overflow for values far apart, for example 2000000000
                         // minus -2000000000, which gives the wrong sign.
-                        compareResult = primaryNumber - secondaryNumber;
+                        compareResult = xNumber - yNumber;
                     }
                     else
                     {
-                        string primaryString = listViewX.SubItems[primary].Text;
-                        string secondaryString = listViewY.SubItems[primary].Text;
-                        compareResult = String.Compare(primaryString, secondaryString, StringComparison.OrdinalIgnoreCase);
+                        string xString = listViewX.SubItems[primary].Text;
+                        string yString = listViewY.SubItems[primary].Text;
+                        compareResult = String.Compare(xString, yString, StringComparison.OrdinalIgnoreCase);
                     }
 
                     // now for our next sort...

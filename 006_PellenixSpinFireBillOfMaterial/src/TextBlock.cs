@@ -200,11 +200,11 @@ namespace Pellenix.SpinFire.BillOfMaterial
                         // Each font attribute falls back to the current font's value when absent.
                         string fontName = UpdateStringValue(_font.Name, tempNode, NAME);
                         float fontSize = UpdateFloatValue(_font.Size, tempNode, SIZE);
-                        FontStyle textAlignmentStyle = (FontStyle)UpdateEnumValue(_font.Style, tempNode, STYLE);
+                        FontStyle fontStyle = (FontStyle)UpdateEnumValue(_font.Style, tempNode, STYLE);
                         // Font is immutable, so a new one is built from the merged name, size and
                         // style.
                         _font.Dispose();
-                        _font = new System.Drawing.Font(fontName, fontSize, textAlignmentStyle, GraphicsUnit.Point);
+                        _font = new System.Drawing.Font(fontName, fontSize, fontStyle, GraphicsUnit.Point);
                         break;
                     case BLOCK_FORMAT:
                         // The existing StringFormat is updated in place rather than replaced.

@@ -252,15 +252,15 @@ namespace Pellenix.SpinFire.BillOfMaterial.Components
         /// <summary>
         /// Selects a range of nodes
         /// </summary>
-        /// <param name="_firstNode"></param>
+        /// <param name="firstNode"></param>
         /// <param name="currNode"></param>
-        protected void AddRangeNodes(TreeNode _firstNode, TreeNode currNode)
+        protected void AddRangeNodes(TreeNode firstNode, TreeNode currNode)
         {
-            if (_firstNode == null || currNode == null) return;
+            if (firstNode == null || currNode == null) return;
 
             // Both tags must implement IIndexable, or the cast throws InvalidCastException; the
             // order is decided by Index, not by position in the tree.
-            IIndexable firstItem = (IIndexable)_firstNode.Tag;
+            IIndexable firstItem = (IIndexable)firstNode.Tag;
             IIndexable currItem = (IIndexable)currNode.Tag;
             // if we're looking downwards, swap the indexes
             SelectRange(Nodes, (firstItem.Index < currItem.Index) ?

@@ -24,7 +24,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
         /// PrintTableHeader adds it before any rows; the outer border uses this value as its
         /// height.
         /// </summary>
-        int _tableHeight; // sum of heights calculated for each row - doesn't include table header and block margins
+        int _tableHeight; // sum of heights calculated for each row and the table header - doesn't include block margins
         ListView _storage;
         Graphics _graphics;
         /// <summary>
@@ -349,8 +349,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
             }
             // Always false at this point, since the loop above only ends once every item has been
             // handled.
-            bool isParsingCompleted = _currentItem < _storage.Items.Count;
-            return isParsingCompleted;
+            return _currentItem < _storage.Items.Count;
         }
 
         // Returns true if there is space for row, false if isn't ( block is full) 

@@ -384,7 +384,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
         private void RecursiveParseTree2InvisibleTree(TreeNode visibleTreeNode, string sortAttrName, TreeNode invisibleParentNode, ref int partsNumber)
         {
             TreeNode currentInvisibleTreeNode = null;
-            ItemInfo currTiwItemInfo = (ItemInfo)visibleTreeNode.Tag;
+            ItemInfo currItemInfo = (ItemInfo)visibleTreeNode.Tag;
 
             // The filters only apply to nodes that are selected themselves or sit under a selected
             // ancestor. Children are always visited, so a selected node deep inside an unselected
@@ -392,18 +392,18 @@ namespace Pellenix.SpinFire.BillOfMaterial
             if (IsSelectedTreeNode(visibleTreeNode))
             {
                 bool mustBeSkiped = false;
-                if (currTiwItemInfo == null)
+                if (currItemInfo == null)
                     mustBeSkiped = true;
                 else
                 {
                     //        filter info by user settings
-                    if (!_showHiddenItems && currTiwItemInfo.IsHidden)
+                    if (!_showHiddenItems && currItemInfo.IsHidden)
                         mustBeSkiped = true;
 
                     // In the flat view only part items are listed. Assemblies are dropped here but
                     // their children are still walked, and those children attach to the nearest
                     // kept ancestor or to the root.
-                    if (!_showAssemblyItemsInList && !currTiwItemInfo.IsPartItem)
+                    if (!_showAssemblyItemsInList && !currItemInfo.IsPartItem)
                         mustBeSkiped = true;
 
                     // Image index 3 is the fourth icon added in CreateSmallImageList
@@ -416,8 +416,8 @@ namespace Pellenix.SpinFire.BillOfMaterial
                 string sortingItemAttribValue = null;
                 try
                 {
-                    if (currTiwItemInfo != null)
-                        sortingItemAttribValue = currTiwItemInfo.Attributes[sortAttrName];
+                    if (currItemInfo != null)
+                        sortingItemAttribValue = currItemInfo.Attributes[sortAttrName];
 
                 }
                 catch (KeyNotFoundException)
@@ -425,9 +425,9 @@ namespace Pellenix.SpinFire.BillOfMaterial
 
                 if (!mustBeSkiped)
                 {
-                    string uniqueAttrib = currTiwItemInfo.UniqueAttribute;
+                    string uniqueAttrib = currItemInfo.UniqueAttribute;
                     if (!string.IsNullOrEmpty(uniqueAttrib))
-                        mustBeSkiped = FindItemAndUpdateCountNode(currTiwItemInfo, sortAttrName, invisibleParentNode == null ? invisibleSortTree.Nodes : invisibleParentNode.Nodes);
+                        mustBeSkiped = FindItemAndUpdateCountNode(currItemInfo, sortAttrName, invisibleParentNode == null ? invisibleSortTree.Nodes : invisibleParentNode.Nodes);
                 }
 
                 if (!mustBeSkiped)
@@ -443,7 +443,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
                      *      sort tree item
                      * **********************/
                     InvisItemInfo invisInfo = new InvisItemInfo();
-                    if (currTiwItemInfo.IsPartItem) //    calculate part quantity
+                    if (currItemInfo.IsPartItem) //    calculate part quantity
                     {
                         // Numbers count only parts that pass the filters, in tree order, before
                         // sorting. A non-part row takes the current count without raising it. For
@@ -454,8 +454,8 @@ namespace Pellenix.SpinFire.BillOfMaterial
                     else
                         invisInfo._number = partsNumber;              //
 
-                    if (currTiwItemInfo.IsPartItem)     //  calculate part number(position)
-                        invisInfo._quantity = currTiwItemInfo.Quantity;
+                    if (currItemInfo.IsPartItem)     //  calculate part number(position)
+                        invisInfo._quantity = currItemInfo.Quantity;
                     else
                         invisInfo._quantity = 0;        //  assembly have no quantity
 

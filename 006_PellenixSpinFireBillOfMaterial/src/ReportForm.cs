@@ -255,13 +255,13 @@ namespace Pellenix.SpinFire.BillOfMaterial
 
         private ImageList CreateSmallImageList()
         {
-            ImageList invisImlist = new ImageList();
-            invisImlist.ColorDepth = ColorDepth.Depth32Bit;
-            invisImlist.Images.Add(new Icon(this.GetType(), "resource.list.assembly.ico"));
-            invisImlist.Images.Add(new Icon(this.GetType(), "resource.list.item.ico"));
-            invisImlist.Images.Add(new Icon(this.GetType(), "resource.list.surface.ico"));
-            invisImlist.Images.Add(new Icon(this.GetType(), "resource.list.fail.ico"));
-            return invisImlist;
+            ImageList treeImList = new ImageList();
+            treeImList.ColorDepth = ColorDepth.Depth32Bit;
+            treeImList.Images.Add(new Icon(this.GetType(), "resource.list.assembly.ico"));
+            treeImList.Images.Add(new Icon(this.GetType(), "resource.list.item.ico"));
+            treeImList.Images.Add(new Icon(this.GetType(), "resource.list.surface.ico"));
+            treeImList.Images.Add(new Icon(this.GetType(), "resource.list.fail.ico"));
+            return treeImList;
         }
 
         //   I N I T I A L I Z E    L I S T    V I E W    P A R A M E T E R S

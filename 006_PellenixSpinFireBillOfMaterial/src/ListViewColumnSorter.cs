@@ -42,7 +42,7 @@ namespace Pellenix.SpinFire.BillOfMaterial
         /// </summary>
         public ListViewColumnSorter()
         {
-            // Column 0 ascending with no secondary column; Order starts as None, which Compare
+            // Column 0 with no secondary column; Order starts as None, which Compare
             // treats as descending.
             _primaryColumn = 0;
             _secondaryColumnSort = -1;

@@ -441,9 +441,9 @@ namespace SpinFireSharePointPlugin {
                 // Pending changes are written first: a save when the viewer reports changes,
                 // otherwise a store back when isFileModified is set. This happens before the
                 // comment dialog, so cancelling it still leaves the saved content in place.
-                if (((ISFMDocComponent) this.spinfireProApp.Components.get_item(3)).GetHasChanged()) {
+                if (((ISFMDocComponent) this.spinfireProApp.Components.get_item(eCmpType.SFREADER_MODEL)).GetHasChanged()) {
                     ISFReaderWorkspace workspace = this.spinfireProApp.Workspace;
-                    workspace.Save(0);
+                    workspace.Save(eSaveFlag.eModelOnly);
                 } else if (this.isFileModified) {
                     this.StoreBackSharepointFiles();
                 }

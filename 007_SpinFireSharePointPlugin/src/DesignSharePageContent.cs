@@ -250,10 +250,10 @@ namespace SpinFireSharePointPlugin
 			toolBarButton_Manage.Style = ToolBarButtonStyle.DropDownButton;
 			toolBarButton_Manage.ToolTipText = "Manage SharePoint connections";
 			// This is index 0 in the image list, the manage_connections icon.
-			toolBarButton_Manage.ImageIndex = 0;
+			toolBarButton_Manage.ImageIndex = (int)ToolBarImageId.ManageConnectionImageId;
 			toolBarButton_Manage.DropDownMenu = manageContextMenu;
 
-			manageLastAction = 0;
+			manageLastAction = (int)ToolBarMenuOperationID.ManageManageConnectionId;
 
 
 			// Seperator.
@@ -283,37 +283,37 @@ namespace SpinFireSharePointPlugin
 			toolBarButton_Organize.Style = ToolBarButtonStyle.DropDownButton;
 			toolBarButton_Organize.ToolTipText = "Organize";
 			// This is index 7 in the image list, the organize icon.
-			toolBarButton_Organize.ImageIndex = 7;
+			toolBarButton_Organize.ImageIndex = (int)ToolBarImageId.OrganizeImageId;
 			toolBarButton_Organize.DropDownMenu = organizeContextMenu;
 
-			organizeLastAction = 3;
+			organizeLastAction = (int)ToolBarMenuOperationID.OrganizeSelectAllId;
 
 			// Seperator.
 			ToolBarButton toolBarButton_Seperator2 = new ToolBarButton();
 			toolBarButton_Seperator2.Style = ToolBarButtonStyle.Separator;
 			// Refresh
-			ToolBarButton toolbarButton_Refresh = CreateToolBarButton( "Refresh", 10 );
+			ToolBarButton toolbarButton_Refresh = CreateToolBarButton( "Refresh", (int)ToolBarImageId.RefreshImageId );
 
 			// Index 40 is only the starting image. UpdateToolBarInteractButtonChain runs after the
 			// toolbar is built to set each button's parameters.
-			ToolBarButton toolbarButton_Properties = CreateToolBarButton( "Properties", 40 );
-			ToolBarButton toolbarButton_Version = CreateToolBarButton( "Version", 16 );
+			ToolBarButton toolbarButton_Properties = CreateToolBarButton( "Properties", (int)ToolBarImageId.EmptyImageId );
+			ToolBarButton toolbarButton_Version = CreateToolBarButton( "Version", (int)ToolBarImageId.VersionImageId );
 
 			// Seperator.
 			ToolBarButton toolBarButton_Seperator3 = new ToolBarButton();
 			toolBarButton_Seperator3.Style = ToolBarButtonStyle.Separator;
 
-			ToolBarButton toolbarButton_Create = CreateToolBarButton( "Create", 18 );
-			ToolBarButton toolbarButton_Rename = CreateToolBarButton( "Rename", 40 );
-			ToolBarButton toolbarButton_Delete = CreateToolBarButton( "Delete", 40 );
+			ToolBarButton toolbarButton_Create = CreateToolBarButton( "Create", (int)ToolBarImageId.CreateImageId );
+			ToolBarButton toolbarButton_Rename = CreateToolBarButton( "Rename", (int)ToolBarImageId.EmptyImageId );
+			ToolBarButton toolbarButton_Delete = CreateToolBarButton( "Delete", (int)ToolBarImageId.EmptyImageId );
 
-			ToolBarButton toolbarButton_UploadFiles = CreateToolBarButton( "Upload Files", 40 );
-			ToolBarButton toolbarButton_UploadFolder = CreateToolBarButton( "Upload Folder", 40 );
-			ToolBarButton toolbarButton_Download = CreateToolBarButton( "Download", 40 );
+			ToolBarButton toolbarButton_UploadFiles = CreateToolBarButton( "Upload Files", (int)ToolBarImageId.EmptyImageId );
+			ToolBarButton toolbarButton_UploadFolder = CreateToolBarButton( "Upload Folder", (int)ToolBarImageId.EmptyImageId );
+			ToolBarButton toolbarButton_Download = CreateToolBarButton( "Download", (int)ToolBarImageId.EmptyImageId );
 
-			ToolBarButton toolbarButton_CheckOut = CreateToolBarButton( "CheckOut", 40 );
-			ToolBarButton toolbarButton_CheckIn = CreateToolBarButton( "CheckIn", 34 );
-			ToolBarButton toolbarButton_Open = CreateToolBarButton( "Open", 40 );
+			ToolBarButton toolbarButton_CheckOut = CreateToolBarButton( "CheckOut", (int)ToolBarImageId.EmptyImageId );
+			ToolBarButton toolbarButton_CheckIn = CreateToolBarButton( "CheckIn", (int)ToolBarImageId.CheckinImageId );
+			ToolBarButton toolbarButton_Open = CreateToolBarButton( "Open", (int)ToolBarImageId.EmptyImageId );
 
 			// Seperator.
 			ToolBarButton toolBarButton_Seperator4 = new ToolBarButton();
@@ -339,9 +339,9 @@ namespace SpinFireSharePointPlugin
 			toolBarButton_Help.Style = ToolBarButtonStyle.DropDownButton;
 			toolBarButton_Help.ToolTipText = "About";
 			// This is index 38 in the image list, the first about.ico entry.
-			toolBarButton_Help.ImageIndex = 38;
+			toolBarButton_Help.ImageIndex = (int)ToolBarImageId.AboutImageId;
 			toolBarButton_Help.DropDownMenu = helpContextMenu;
-			helpLastAction = 7;
+			helpLastAction = (int)ToolBarMenuOperationID.HelpAboutId;
 
 			// Add the buttons to toolbar.
 			contextToolbar.Buttons.Add( toolBarButton_Manage );

@@ -885,7 +885,7 @@ namespace SpinFireSharePointPlugin
                     parentDirItem.Text = "..";
                     parentDirItem.Tag = invisNode.Parent;
                     // Icon 10 is the parent-folder image.
-                    parentDirItem.ImageIndex = 10;
+                    parentDirItem.ImageIndex = (int)TreeImageId.ParentId;
                     m_splitList.Items.Insert(0, parentDirItem);
                 }
             }

@@ -780,7 +780,7 @@ namespace SpinFireSharePointPlugin
             if (fileInfoObj.Exists)
             {
                 ((Pellenix.SpinFirePro.ISFApplication)spinfireProApp).Workspace.Open(openWorkspace[0].destinationFilePath, 0);
-                ((SF_MDoc.ISFMDocComponent)((Pellenix.SpinFirePro.ISFApplication)spinfireProApp).Components[3]).SetActive();
+                ((SF_MDoc.ISFMDocComponent)((Pellenix.SpinFirePro.ISFApplication)spinfireProApp).Components[eCmpType.SFREADER_MODEL]).SetActive();
             }
 
             // The toolbar and menus are updated on every path, so their state follows whether a

@@ -69,11 +69,11 @@ namespace SpinFireSharePointPlugin {
             base.SuspendLayout();
             this.m_InvisibleTree.ImageIndex = 0;
             this.m_InvisibleTree.ImageList = this.m_TreeImageList;
-            this.m_InvisibleTree.Location = new Point(0x1f5, 20);
+            this.m_InvisibleTree.Location = new Point(501, 20);
             this.m_InvisibleTree.Name = "m_InvisibleTree";
             this.m_InvisibleTree.SelectedImageIndex = 0;
             this.m_InvisibleTree.ShowNodeToolTips = true;
-            this.m_InvisibleTree.Size = new Size(0x66, 0x2f);
+            this.m_InvisibleTree.Size = new Size(102, 47);
             this.m_InvisibleTree.TabIndex = 0;
             this.m_InvisibleTree.AfterCollapse += new TreeViewEventHandler(this.InvisibleTree_AfterCollapse);
             this.m_InvisibleTree.BeforeExpand += new TreeViewCancelEventHandler(this.InvisibleTree_BeforeExpand);
@@ -97,8 +97,8 @@ namespace SpinFireSharePointPlugin {
             this.splitContainer2.Name = "splitContainer2";
             this.splitContainer2.Panel1.Controls.Add(this.m_splitTree);
             this.splitContainer2.Panel2.Controls.Add(this.m_splitList);
-            this.splitContainer2.Size = new Size(0x1e2, 0x16c);
-            this.splitContainer2.SplitterDistance = 0x93;
+            this.splitContainer2.Size = new Size(482, 364);
+            this.splitContainer2.SplitterDistance = 147;
             this.splitContainer2.TabIndex = 11;
             this.m_splitTree.Dock = DockStyle.Fill;
             this.m_splitTree.FullRowSelect = true;
@@ -106,7 +106,7 @@ namespace SpinFireSharePointPlugin {
             this.m_splitTree.LabelEdit = true;
             this.m_splitTree.Location = new Point(0, 0);
             this.m_splitTree.Name = "m_splitTree";
-            this.m_splitTree.Size = new Size(0x93, 0x16c);
+            this.m_splitTree.Size = new Size(147, 364);
             this.m_splitTree.Sorted = true;
             this.m_splitTree.TabIndex = 0;
             this.m_splitTree.AfterCollapse += new TreeViewEventHandler(this.splitTree_AfterCollapse);
@@ -127,7 +127,7 @@ namespace SpinFireSharePointPlugin {
             this.m_splitList.Name = "m_splitList";
             this.m_splitList.ShowGroups = false;
             this.m_splitList.ShowItemToolTips = true;
-            this.m_splitList.Size = new Size(0x14b, 0x16c);
+            this.m_splitList.Size = new Size(331, 364);
             this.m_splitList.TabIndex = 0;
             this.m_splitList.UseCompatibleStateImageBehavior = false;
             this.m_splitList.View = View.Details;
@@ -149,11 +149,11 @@ namespace SpinFireSharePointPlugin {
             this.columnModifyTime.Width = 120;
             this.m_tempTree.ImageIndex = 0;
             this.m_tempTree.ImageList = this.m_TreeImageList;
-            this.m_tempTree.Location = new Point(0x1f5, 0x49);
+            this.m_tempTree.Location = new Point(501, 73);
             this.m_tempTree.Name = "m_tempTree";
             this.m_tempTree.SelectedImageIndex = 0;
             this.m_tempTree.ShowNodeToolTips = true;
-            this.m_tempTree.Size = new Size(0x66, 50);
+            this.m_tempTree.Size = new Size(102, 50);
             this.m_tempTree.TabIndex = 13;
             this.m_tempTree.BeforeExpand += new TreeViewCancelEventHandler(this.tempTree_BeforeExpand);
             this.folderBrowserDlg.Description = "operation description";
@@ -163,10 +163,10 @@ namespace SpinFireSharePointPlugin {
             this.openFileDlg.SupportMultiDottedExtensions = true;
             this.saveFileDlg.RestoreDirectory = true;
             this.saveFileDlg.SupportMultiDottedExtensions = true;
-            this.searchTextBody.Location = new Point(0xe0, 20);
+            this.searchTextBody.Location = new Point(224, 20);
             this.searchTextBody.Name = "searchTextBody";
-            this.searchTextBody.Size = new Size(0x10a, 20);
-            this.searchTextBody.TabIndex = 0x11;
+            this.searchTextBody.Size = new Size(266, 20);
+            this.searchTextBody.TabIndex = 17;
             this.searchTextBody.TextChanged += new EventHandler(this.searchTextBoy_TextChanges);
             this.searchTextBody.Leave += new EventHandler(this.searchTextBody_Leave);
             this.searchTextBody.KeyPress += new KeyPressEventHandler(this.searchTextBody_KeyPressed);
@@ -180,22 +180,22 @@ namespace SpinFireSharePointPlugin {
             this.logsListView.Name = "logsListView";
             this.logsListView.ShowGroups = false;
             this.logsListView.ShowItemToolTips = true;
-            this.logsListView.Size = new Size(0x1e2, 0x19);
-            this.logsListView.TabIndex = 0x12;
+            this.logsListView.Size = new Size(482, 25);
+            this.logsListView.TabIndex = 18;
             this.logsListView.UseCompatibleStateImageBehavior = false;
             this.logsListView.View = View.Details;
-            this.splitContainer1.Location = new Point(13, 0x2e);
+            this.splitContainer1.Location = new Point(13, 46);
             this.splitContainer1.Name = "splitContainer1";
             this.splitContainer1.Orientation = Orientation.Horizontal;
             this.splitContainer1.Panel1.Controls.Add(this.splitContainer2);
             this.splitContainer1.Panel2.Controls.Add(this.logsListView);
-            this.splitContainer1.Size = new Size(0x1e2, 0x189);
-            this.splitContainer1.SplitterDistance = 0x16c;
-            this.splitContainer1.TabIndex = 0x127;
+            this.splitContainer1.Size = new Size(482, 393);
+            this.splitContainer1.SplitterDistance = 364;
+            this.splitContainer1.TabIndex = 295;
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.FromArgb(0xdb, 0xdb, 0xe7);
-            base.ClientSize = new Size(0x259, 0x19d);
+            base.ClientSize = new Size(601, 413);
             base.Controls.Add(this.splitContainer1);
             base.Controls.Add(this.searchTextBody);
             base.Controls.Add(this.m_tempTree);
@@ -262,9 +262,9 @@ namespace SpinFireSharePointPlugin {
         
         public void CalibrateSplitter() {
             this.splitContainer2.SplitterDistance = 220;
-            // The lower pane gets the client height minus 33 (0x21) and 90. For example, a height
+            // The lower pane gets the client height minus 33 and 90. For example, a height
             // of 600 puts the splitter at 477.
-            this.splitContainer1.SplitterDistance = (base.ClientRectangle.Height - 0x21) - 90;
+            this.splitContainer1.SplitterDistance = (base.ClientRectangle.Height - 33) - 90;
             this.ResizeCtrls();
             // Column 4 is "Extended Info" from CreateLogHeaders. The count check avoids an
             // out-of-range index if the headers are not there yet.
@@ -274,7 +274,7 @@ namespace SpinFireSharePointPlugin {
         }
         
         protected void CreateLogHeaders() {
-            this.logsListView.Columns.Insert(0, "", 0x18, HorizontalAlignment.Center);
+            this.logsListView.Columns.Insert(0, "", 24, HorizontalAlignment.Center);
             this.logsListView.Columns.Insert(1, "Event Time", 140, HorizontalAlignment.Left);
             this.logsListView.Columns.Insert(2, "Event Body", 130, HorizontalAlignment.Left);
             this.logsListView.Columns.Insert(3, "Event URL", 220, HorizontalAlignment.Left);
@@ -315,9 +315,9 @@ namespace SpinFireSharePointPlugin {
             this.logsListView.Items[0].SubItems.Add(eventBody);
             this.logsListView.Items[0].SubItems.Add(eventURL);
             this.logsListView.Items[0].SubItems.Add(extInfo);
-            // Caps the log at 1024 rows (0x400). Each call inserts exactly one row, so dropping
+            // Caps the log at 1024 rows. Each call inserts exactly one row, so dropping
             // the single oldest row keeps the count at no more than 1024.
-            if (this.logsListView.Items.Count > 0x400) {
+            if (this.logsListView.Items.Count > 1024) {
                 this.logsListView.Items.RemoveAt(this.logsListView.Items.Count - 1);
             }
             // A failure replaces any current selection with the new top row, so the error is

@@ -39,7 +39,7 @@ namespace SpinFireSharePointPlugin
             // The tab is added after startup completes, using the application stored in
             // OnConnection.
             DesignSharePage sharePointTab = new DesignSharePage(spinfireProApp);
-            ((ISFComponents)spinfireProApp.Components).Add(sharePointTab);
+            spinfireProApp.Components.Add(sharePointTab);
         }
         public void OnBeginShutdown(ref Array custom)
         {

@@ -50,7 +50,7 @@ namespace SpinFireSharePointPlugin
                 // Changes made in the viewer's model component come first and are saved through
                 // the workspace. The plugin's own modification flag is only consulted when the
                 // model reports no change.
-                if (((SF_MDoc.ISFMDocComponent)((Pellenix.SpinFirePro.ISFComponents)spinfireProApp.Components)[Pellenix.SpinFirePro.eCmpType.SFREADER_MODEL]).GetHasChanged()) {
+                if (((SF_MDoc.ISFMDocComponent)spinfireProApp.Components[Pellenix.SpinFirePro.eCmpType.SFREADER_MODEL]).GetHasChanged()) {
                     sfWorkspace = spinfireProApp.Workspace;
                     // Pellenix SpinFirePro cannot save 3d settings !!
                     // so only plain model is saved

@@ -735,8 +735,8 @@ namespace SpinFireSharePointPlugin
 
             // An open workspace is closed first, so the downloaded file replaces the current
             // documents.
-            if (((Pellenix.SpinFirePro.ISFApplication)spinfireProApp).Workspace.Documents.Count > 0)
-                ((Pellenix.SpinFirePro.ISFApplication)spinfireProApp).DoCommand("CloseWorkspace", "", false);
+            if (spinfireProApp.Workspace.Documents.Count > 0)
+                spinfireProApp.DoCommand("CloseWorkspace", "", false);
 
             // The modified flag is reset for the newly opened file.
             isFileModified = false;
@@ -779,8 +779,8 @@ namespace SpinFireSharePointPlugin
             // cancelled or failed download leaves the workspace empty.
             if (fileInfoObj.Exists)
             {
-                ((Pellenix.SpinFirePro.ISFApplication)spinfireProApp).Workspace.Open(openWorkspace[0].destinationFilePath, 0);
-                ((SF_MDoc.ISFMDocComponent)((Pellenix.SpinFirePro.ISFApplication)spinfireProApp).Components[eCmpType.SFREADER_MODEL]).SetActive();
+                spinfireProApp.Workspace.Open(openWorkspace[0].destinationFilePath, 0);
+                ((SF_MDoc.ISFMDocComponent)spinfireProApp.Components[eCmpType.SFREADER_MODEL]).SetActive();
             }
 
             // The toolbar and menus are updated on every path, so their state follows whether a

@@ -303,7 +303,7 @@ namespace SpinFireSharePointPlugin
 
                 for(int i=0; i<node.Attributes.Count; i++)
                 {
-                    XmlNode tempNode = (XmlNode)node.Attributes[i];
+                    XmlNode tempNode = node.Attributes[i];
 
                     if(tempNode.Name == "filterValue")
                     {
@@ -346,7 +346,7 @@ namespace SpinFireSharePointPlugin
 
 				for(int i=0; i<node.Attributes.Count; i++)
 				{
-					XmlNode tempNode = (XmlNode)node.Attributes[i];
+					XmlNode tempNode = node.Attributes[i];
 
 					if(tempNode.Name == "type")
 					{

@@ -37,14 +37,12 @@ namespace SpinFireSharePointPlugin
 
         public string GetName()
         {
-            string tmp = "DesignShare";
-            return tmp;
+            return "DesignShare";
         }
 
         public string GetResourceDll()
         {
-            string tmp = "SpinFireSharePointPlugin.dll";
-            return tmp;
+            return "SpinFireSharePointPlugin.dll";
         }
 
         public void ActivateWindow(bool activate)

@@ -299,9 +299,7 @@ namespace SpinFireSharePointPlugin {
         /// view only on the UI thread.
         /// </summary>
         public void NextEventLog(communicateEventType eventType, DateTime eventTime, string eventBody, string eventURL, string extInfo) {
-            EngineLogEventHandler method = new EngineLogEventHandler(this.NextEventLogProcessing);
-            object[] args = new object[] { eventType, eventTime, eventBody, eventURL, extInfo };
-            this.Invoke(method, args);
+            this.Invoke(new EngineLogEventHandler(this.NextEventLogProcessing), new object[] { eventType, eventTime, eventBody, eventURL, extInfo });
 
         }
 
@@ -430,8 +428,7 @@ namespace SpinFireSharePointPlugin {
                 Communicate.PellenixFile_CheckOut(this.openWorkspace[0].relativePathWithoutRepository, this.openWorkspace[0].accessSettings, out storeEnable);
                 // Requires a selected node in m_splitTree whose Tag holds a TreeNode. Otherwise
                 // the cast or the member access throws before the cursor is restored.
-                TreeNode tag = (TreeNode) this.m_splitTree.SelectedNode.Tag;
-                this.RefreshVisibleNode_InvisibleNodeParam(tag);
+                this.RefreshVisibleNode_InvisibleNodeParam((TreeNode) this.m_splitTree.SelectedNode.Tag);
                 this.RestoreDefaultCursor();
             }
         }
@@ -442,8 +439,7 @@ namespace SpinFireSharePointPlugin {
                 // otherwise a store back when isFileModified is set. This happens before the
                 // comment dialog, so cancelling it still leaves the saved content in place.
                 if (((ISFMDocComponent) this.spinfireProApp.Components.get_item(eCmpType.SFREADER_MODEL)).GetHasChanged()) {
-                    ISFReaderWorkspace workspace = this.spinfireProApp.Workspace;
-                    workspace.Save(eSaveFlag.eModelOnly);
+                    this.spinfireProApp.Workspace.Save(eSaveFlag.eModelOnly);
                 } else if (this.isFileModified) {
                     this.StoreBackSharepointFiles();
                 }
@@ -457,8 +453,7 @@ namespace SpinFireSharePointPlugin {
                     this.MakeWaitCursor();
                     int storeEnable;
                     Communicate.PellenixFile_CheckIn(this.openWorkspace[0].relativePathWithoutRepository, commentTextBody, this.openWorkspace[0].accessSettings, out storeEnable);
-                    TreeNode tag = (TreeNode) this.m_splitTree.SelectedNode.Tag;
-                    this.RefreshVisibleNode_InvisibleNodeParam(tag);
+                    this.RefreshVisibleNode_InvisibleNodeParam((TreeNode) this.m_splitTree.SelectedNode.Tag);
                     this.RestoreDefaultCursor();
                 }
             }
@@ -471,8 +466,7 @@ namespace SpinFireSharePointPlugin {
                 // Undo check-out addresses the document by sourceURL, unlike check-out and
                 // check-in, which use relativePathWithoutRepository.
                 Communicate.SPUndoCheckOut(this.openWorkspace[0].sourceURL, this.openWorkspace[0].accessSettings, out storeEnable);
-                TreeNode tag = (TreeNode) this.m_splitTree.SelectedNode.Tag;
-                this.RefreshVisibleNode_InvisibleNodeParam(tag);
+                this.RefreshVisibleNode_InvisibleNodeParam((TreeNode) this.m_splitTree.SelectedNode.Tag);
                 this.RestoreDefaultCursor();
             }
         }

@@ -11,7 +11,7 @@ namespace SpinFireSharePointPlugin
     public class DesignSharePage: ISFComponent
     {
         bool isFirstActivate = true;
-        DesignSharePageContent designSharePage;
+        DesignSharePageContent designSharePageContent;
         Pellenix.SpinFirePro.Application spinfireProApp;
         public DesignSharePage()
             : base()
@@ -29,8 +29,8 @@ namespace SpinFireSharePointPlugin
         #region ISFComponent Members
         public void CreateComponentWindow(int hwndParent, out int hwndComponent)
         {
-            designSharePage = new DesignSharePageContent(spinfireProApp);
-            hwndComponent = designSharePage.Handle.ToInt32();
+            designSharePageContent = new DesignSharePageContent(spinfireProApp);
+            hwndComponent = designSharePageContent.Handle.ToInt32();
             // Reparents the Forms control into the host's window.
             Win32.SetParent(hwndComponent, hwndParent);
         }
@@ -52,10 +52,10 @@ namespace SpinFireSharePointPlugin
             if ((activate == true) && (isFirstActivate == true))
             {
                 isFirstActivate = false;
-                designSharePage.CalibrateSplitter();
-                Communicate.Advise(designSharePage);
-                designSharePage.GeneralRefreshTree();
-                designSharePage.m_splitTree.Focus();
+                designSharePageContent.CalibrateSplitter();
+                Communicate.Advise(designSharePageContent);
+                designSharePageContent.GeneralRefreshTree();
+                designSharePageContent.m_splitTree.Focus();
             }
         }
 

@@ -167,7 +167,7 @@ namespace SpinFireSharePointPlugin {
             this.searchTextBody.Name = "searchTextBody";
             this.searchTextBody.Size = new Size(266, 20);
             this.searchTextBody.TabIndex = 17;
-            this.searchTextBody.TextChanged += new EventHandler(this.searchTextBoy_TextChanges);
+            this.searchTextBody.TextChanged += new EventHandler(this.searchTextBody_TextChanged);
             this.searchTextBody.Leave += new EventHandler(this.searchTextBody_Leave);
             this.searchTextBody.KeyPress += new KeyPressEventHandler(this.searchTextBody_KeyPressed);
             this.logsListView.AutoArrange = false;
@@ -328,11 +328,11 @@ namespace SpinFireSharePointPlugin {
         }
 
         private void SharePoint_UpdateAppToolBarAndMenuItems() {
-            int storeEnable;
+            int errorCode;
             if (this.openWorkspace != null) {
                 // Only the first entry of openWorkspace is used for all server calls. Status
                 // strings are compared exactly and case-sensitively.
-                string checkOutStatus = Communicate.PellenixFile_GetCheckOutStatus(this.openWorkspace[0].relativePathWithoutRepository, this.openWorkspace[0].accessSettings, out storeEnable);
+                string checkOutStatus = Communicate.PellenixFile_GetCheckOutStatus(this.openWorkspace[0].relativePathWithoutRepository, this.openWorkspace[0].accessSettings, out errorCode);
                 // "Error" hides the whole command set, the same as having no open document.
                 if (checkOutStatus == "Error") {
                     this.toolbarSharepointBtn.Visible = false;
@@ -424,8 +424,8 @@ namespace SpinFireSharePointPlugin {
         private void CheckOutSharepointFiles() {
             if (this.openWorkspace != null) {
                 this.MakeWaitCursor();
-                int storeEnable;
-                Communicate.PellenixFile_CheckOut(this.openWorkspace[0].relativePathWithoutRepository, this.openWorkspace[0].accessSettings, out storeEnable);
+                int errorCode;
+                Communicate.PellenixFile_CheckOut(this.openWorkspace[0].relativePathWithoutRepository, this.openWorkspace[0].accessSettings, out errorCode);
                 // Requires a selected node in m_splitTree whose Tag holds a TreeNode. Otherwise
                 // the cast or the member access throws before the cursor is restored.
                 this.RefreshVisibleNode_InvisibleNodeParam((TreeNode) this.m_splitTree.SelectedNode.Tag);
@@ -451,8 +451,8 @@ namespace SpinFireSharePointPlugin {
                 if (result != DialogResult.Cancel) {
                     string commentTextBody = dialog.CommentTextBody;
                     this.MakeWaitCursor();
-                    int storeEnable;
-                    Communicate.PellenixFile_CheckIn(this.openWorkspace[0].relativePathWithoutRepository, commentTextBody, this.openWorkspace[0].accessSettings, out storeEnable);
+                    int errorCode;
+                    Communicate.PellenixFile_CheckIn(this.openWorkspace[0].relativePathWithoutRepository, commentTextBody, this.openWorkspace[0].accessSettings, out errorCode);
                     this.RefreshVisibleNode_InvisibleNodeParam((TreeNode) this.m_splitTree.SelectedNode.Tag);
                     this.RestoreDefaultCursor();
                 }
@@ -462,10 +462,10 @@ namespace SpinFireSharePointPlugin {
         private void UndoCheckOutSharepointFiles() {
             if (this.openWorkspace != null) {
                 this.MakeWaitCursor();
-                int storeEnable;
+                int errorCode;
                 // Undo check-out addresses the document by sourceURL, unlike check-out and
                 // check-in, which use relativePathWithoutRepository.
-                Communicate.SPUndoCheckOut(this.openWorkspace[0].sourceURL, this.openWorkspace[0].accessSettings, out storeEnable);
+                Communicate.SPUndoCheckOut(this.openWorkspace[0].sourceURL, this.openWorkspace[0].accessSettings, out errorCode);
                 this.RefreshVisibleNode_InvisibleNodeParam((TreeNode) this.m_splitTree.SelectedNode.Tag);
                 this.RestoreDefaultCursor();
             }

@@ -386,9 +386,9 @@ namespace SpinFireSharePointPlugin
             TreeNode tNode = (TreeNode)m_splitList.SelectedItems[0].Tag;
             CommonDefine.InvisibleTreeItemDataStruct itemData = (CommonDefine.InvisibleTreeItemDataStruct)tNode.Tag;
 
-            FilePropertiesDlg repositPropDlg = new FilePropertiesDlg(itemData.itemDataID);
-            repositPropDlg.PrepareForShow(itemData);
-            repositPropDlg.ShowDialog();
+            FilePropertiesDlg folderPropDlg = new FilePropertiesDlg(itemData.itemDataID);
+            folderPropDlg.PrepareForShow(itemData);
+            folderPropDlg.ShowDialog();
         }
 
 
@@ -408,9 +408,9 @@ namespace SpinFireSharePointPlugin
             TreeNode tNode = (TreeNode)m_splitList.SelectedItems[0].Tag;
             CommonDefine.InvisibleTreeItemDataStruct itemData = (CommonDefine.InvisibleTreeItemDataStruct)tNode.Tag;
 
-            FilePropertiesDlg repositPropDlg = new FilePropertiesDlg(itemData.itemDataID);
-            repositPropDlg.PrepareForShow(itemData);
-            repositPropDlg.ShowDialog();
+            FilePropertiesDlg filePropDlg = new FilePropertiesDlg(itemData.itemDataID);
+            filePropDlg.PrepareForShow(itemData);
+            filePropDlg.ShowDialog();
         }
 
 

@@ -234,7 +234,7 @@ namespace SpinFireSharePointPlugin
         /// While searching, the list rows whose names hold the text (any case) are selected, and
         /// the first comes into view.
         /// </summary>
-        private void searchTextBoy_TextChanges(object sender, EventArgs e)
+        private void searchTextBody_TextChanged(object sender, EventArgs e)
         {
             if (!isSearchMode)
             {

@@ -66,7 +66,7 @@ namespace SpinFireSharePointPlugin {
             this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.m_InvisibleTree.ImageIndex = 0;
             this.m_InvisibleTree.ImageList = this.m_TreeImageList;
             this.m_InvisibleTree.Location = new Point(501, 20);
@@ -192,24 +192,24 @@ namespace SpinFireSharePointPlugin {
             this.splitContainer1.Size = new Size(482, 393);
             this.splitContainer1.SplitterDistance = 364;
             this.splitContainer1.TabIndex = 295;
-            base.AutoScaleDimensions = new SizeF(6f, 13f);
-            base.AutoScaleMode = AutoScaleMode.Font;
+            this.AutoScaleDimensions = new SizeF(6f, 13f);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.FromArgb(0xdb, 0xdb, 0xe7);
-            base.ClientSize = new Size(601, 413);
-            base.Controls.Add(this.splitContainer1);
-            base.Controls.Add(this.searchTextBody);
-            base.Controls.Add(this.m_tempTree);
-            base.Controls.Add(this.m_InvisibleTree);
-            base.FormBorderStyle = FormBorderStyle.None;
-            base.Name = "DesignSharePageContent";
+            this.ClientSize = new Size(601, 413);
+            this.Controls.Add(this.splitContainer1);
+            this.Controls.Add(this.searchTextBody);
+            this.Controls.Add(this.m_tempTree);
+            this.Controls.Add(this.m_InvisibleTree);
+            this.FormBorderStyle = FormBorderStyle.None;
+            this.Name = "DesignSharePageContent";
             this.splitContainer2.Panel1.ResumeLayout(false);
             this.splitContainer2.Panel2.ResumeLayout(false);
             this.splitContainer2.ResumeLayout(false);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel2.ResumeLayout(false);
             this.splitContainer1.ResumeLayout(false);
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
         
         /// <summary>
@@ -264,7 +264,7 @@ namespace SpinFireSharePointPlugin {
             this.splitContainer2.SplitterDistance = 220;
             // The lower pane gets the client height minus 33 and 90. For example, a height
             // of 600 puts the splitter at 477.
-            this.splitContainer1.SplitterDistance = (base.ClientRectangle.Height - 33) - 90;
+            this.splitContainer1.SplitterDistance = (this.ClientRectangle.Height - 33) - 90;
             this.ResizeCtrls();
             // Column 4 is "Extended Info" from CreateLogHeaders. The count check avoids an
             // out-of-range index if the headers are not there yet.
@@ -288,8 +288,8 @@ namespace SpinFireSharePointPlugin {
         protected ImageList CreateLogImageList() {
             ImageList list = new ImageList();
             list.ColorDepth = ColorDepth.Depth32Bit;
-            list.Images.Add(new Icon(base.GetType(), "resource.event_log.fail.ico"));
-            list.Images.Add(new Icon(base.GetType(), "resource.event_log.success.ico"));
+            list.Images.Add(new Icon(this.GetType(), "resource.event_log.fail.ico"));
+            list.Images.Add(new Icon(this.GetType(), "resource.event_log.success.ico"));
             return list;
         }
         
